@@ -1,7 +1,3 @@
-using Google.BindingLibrary.Core.Elements;
-using Google.BindingLibrary.JsonElements;
-using Google.BindingLibrary.JsonElements.Places;
-using Google.BindingLibrary.XmlElements;
 
 
 namespace DalroDex.Settings

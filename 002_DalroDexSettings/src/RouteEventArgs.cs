@@ -2,9 +2,6 @@ using System;
 using System.Xml.Serialization;
 
 
-using Google.BindingLibrary.Core.Elements;
-using Google.BindingLibrary.JsonElements;
-using Google.BindingLibrary.JsonElements.Places;
 
 
 namespace DalroDex.Settings
