@@ -29,7 +29,7 @@ namespace GARDEVIK
             else
             {
                 // Return default
-                return Resource.Drawable.onroutetrip_gardevik_file_default;
+                return Resource.Drawable.vidmessage_default;
             }
         }
     }

@@ -170,7 +170,7 @@ namespace GARDEVIK
 		        }
                 else if (sound.Equals("gardevik_tune"))
                 {
-                    play_sound = Android.Net.Uri.Parse("android.resource://" + this.PackageName + "/" + Resource.Raw.notification_gardevik);
+                    play_sound = Android.Net.Uri.Parse("android.resource://" + this.PackageName + "/" + Resource.Raw.gardevik_tune);
                 }
                 else if (sound.Equals("car_brake"))
                 {

@@ -8,7 +8,6 @@ using Android.Widget;
 using Android.OS;
 
 using System.Collections.Generic;
-using Settings = GARDEVIK.Settings;
 using MyList = GARDEVIK.ListItems;
 using Android.Content.PM;
 using GARDEVIK.MyData;
@@ -122,6 +121,12 @@ namespace GARDEVIK
 			if (item.ToString() == "Afsluiten")
 			{
 				Finish();
+				return true;
+			}
+			if (item.ToString() == "Uitloggen")
+			{
+				User.Logout();
+				Toast.MakeText(this, Resource.String.settings_user_logout_success, ToastLength.Short).Show();
 				return true;
 			}
 	
@@ -260,7 +265,7 @@ namespace GARDEVIK
                     foreach (var s in t.Result)
                     {
                         InAppProducts.Add(s);
-                        Log.trace("Extension", "LoadInAppPurchasedItems() IAP Product: id={0}, title={1}, price={2}, type={3}", s.ProductId, s.Title, s.ProductId, s.Type);
+                        Log.trace("Extension", "LoadInAppPurchasedItems() IAP Product: id={0}, title={1}, price={2}, type={3}", s.ProductId, s.Title, s.Price, s.Type);
                     }
                     
                 }

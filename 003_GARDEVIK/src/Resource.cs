@@ -52,8 +52,6 @@ namespace GARDEVIK
 			global::AndroidHUD.Resource.Styleable.ProgressWheel_ahText = global::GARDEVIK.Resource.Styleable.ProgressWheel_ahText;
 			global::AndroidHUD.Resource.Styleable.ProgressWheel_ahTextColor = global::GARDEVIK.Resource.Styleable.ProgressWheel_ahTextColor;
 			global::AndroidHUD.Resource.Styleable.ProgressWheel_ahTextSize = global::GARDEVIK.Resource.Styleable.ProgressWheel_ahTextSize;
-			global::SQLite.Resource.String.ApplicationName = global::GARDEVIK.Resource.String.ApplicationName;
-			global::SQLite.Resource.String.Hello = global::GARDEVIK.Resource.String.Hello;
 
 		}
 
@@ -83,6 +81,12 @@ namespace GARDEVIK
 
 			// aapt resource value: 0x7f040007
 			public const int slide_out_to_right = 2130968583;
+
+			// aapt resource value: 0x7f040008
+			public const int enter = 2130968584;
+
+			// aapt resource value: 0x7f040009
+			public const int exit = 2130968585;
 
 			static Animation() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -857,6 +861,24 @@ namespace GARDEVIK
 			// aapt resource value: 0x7f0b003f
 			public const int wallet_secondary_text_holo_dark = 2131427391;
 
+			// aapt resource value: 0x7f0b0040
+			public const int appcolor = 2131427392;
+
+			// aapt resource value: 0x7f0b0041
+			public const int base_orange = 2131427393;
+
+			// aapt resource value: 0x7f0b0042
+			public const int base_violet = 2131427394;
+
+			// aapt resource value: 0x7f0b0043
+			public const int list_item_delete_button_background = 2131427395;
+
+			// aapt resource value: 0x7f0b0044
+			public const int list_item_delete_button_text = 2131427396;
+
+			// aapt resource value: 0x7f0b0045
+			public const int onroutetrip_ovinformation_delayed = 2131427397;
+
 			static Color() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1601,6 +1623,75 @@ namespace GARDEVIK
 
 			// aapt resource value: 0x7f0200d2
 			public const int work = 2130837714;
+
+			// aapt resource value: 0x7f0200d3
+			public const int MapTabIcon = 2130837715;
+
+			// aapt resource value: 0x7f0200d4
+			public const int MessagesTabIcon = 2130837716;
+
+			// aapt resource value: 0x7f0200d5
+			public const int RoundedBlue = 2130837717;
+
+			// aapt resource value: 0x7f0200d6
+			public const int RoutesTabIcon = 2130837718;
+
+			// aapt resource value: 0x7f0200d7
+			public const int SettingsTabIcon = 2130837719;
+
+			// aapt resource value: 0x7f0200d8
+			public const int ShapeGeldGabWitBorder = 2130837720;
+
+			// aapt resource value: 0x7f0200d9
+			public const int ShapeGeldGabWithBorderBlue = 2130837721;
+
+			// aapt resource value: 0x7f0200da
+			public const int Splash = 2130837722;
+
+			// aapt resource value: 0x7f0200db
+			public const int alert_18_off = 2130837723;
+
+			// aapt resource value: 0x7f0200dc
+			public const int alert_on_18 = 2130837724;
+
+			// aapt resource value: 0x7f0200dd
+			public const int arrow = 2130837725;
+
+			// aapt resource value: 0x7f0200de
+			public const int camera_dark = 2130837726;
+
+			// aapt resource value: 0x7f0200df
+			public const int favorite_18 = 2130837727;
+
+			// aapt resource value: 0x7f0200e0
+			public const int favorite_18_empty = 2130837728;
+
+			// aapt resource value: 0x7f0200e1
+			public const int onroute_evaluation_radio_state_off = 2130837729;
+
+			// aapt resource value: 0x7f0200e2
+			public const int onroute_evaluation_radio_state_on = 2130837730;
+
+			// aapt resource value: 0x7f0200e3
+			public const int onroutetrip_maxspeed = 2130837731;
+
+			// aapt resource value: 0x7f0200e4
+			public const int pin = 2130837732;
+
+			// aapt resource value: 0x7f0200e5
+			public const int play_32 = 2130837733;
+
+			// aapt resource value: 0x7f0200e6
+			public const int plus = 2130837734;
+
+			// aapt resource value: 0x7f0200e7
+			public const int refresh = 2130837735;
+
+			// aapt resource value: 0x7f0200e8
+			public const int settings_32 = 2130837736;
+
+			// aapt resource value: 0x7f0200e9
+			public const int woningiconfinal800x800transparantvoorflats = 2130837737;
 
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -2495,6 +2586,297 @@ namespace GARDEVIK
 			// aapt resource value: 0x7f07001f
 			public const int wrap_content = 2131165215;
 
+			// aapt resource value: 0x7f070126
+			public const int adLayout = 2131165478;
+
+			// aapt resource value: 0x7f070127
+			public const int btnAccept = 2131165479;
+
+			// aapt resource value: 0x7f070128
+			public const int btnAlertSettings = 2131165480;
+
+			// aapt resource value: 0x7f070129
+			public const int btnClose = 2131165481;
+
+			// aapt resource value: 0x7f07012a
+			public const int btnFavorite = 2131165482;
+
+			// aapt resource value: 0x7f07012b
+			public const int btnNext = 2131165483;
+
+			// aapt resource value: 0x7f07012c
+			public const int btnNo = 2131165484;
+
+			// aapt resource value: 0x7f07012d
+			public const int btnOvInformation = 2131165485;
+
+			// aapt resource value: 0x7f07012e
+			public const int btnSave = 2131165486;
+
+			// aapt resource value: 0x7f07012f
+			public const int btnSendLogs = 2131165487;
+
+			// aapt resource value: 0x7f070130
+			public const int btnSettings = 2131165488;
+
+			// aapt resource value: 0x7f070131
+			public const int btnSkip = 2131165489;
+
+			// aapt resource value: 0x7f070132
+			public const int btnStop = 2131165490;
+
+			// aapt resource value: 0x7f070133
+			public const int btnTripStart = 2131165491;
+
+			// aapt resource value: 0x7f070134
+			public const int btnYes = 2131165492;
+
+			// aapt resource value: 0x7f070135
+			public const int button_login = 2131165493;
+
+			// aapt resource value: 0x7f070136
+			public const int button_passwordforget = 2131165494;
+
+			// aapt resource value: 0x7f070137
+			public const int button_register = 2131165495;
+
+			// aapt resource value: 0x7f070138
+			public const int button_viewagreement = 2131165496;
+
+			// aapt resource value: 0x7f070139
+			public const int check_box_termsandconditions = 2131165497;
+
+			// aapt resource value: 0x7f07013a
+			public const int container = 2131165498;
+
+			// aapt resource value: 0x7f07013b
+			public const int container_body = 2131165499;
+
+			// aapt resource value: 0x7f07013c
+			public const int editTextMaxDelay = 2131165500;
+
+			// aapt resource value: 0x7f07013d
+			public const int editTextTimeFrom = 2131165501;
+
+			// aapt resource value: 0x7f07013e
+			public const int editTextTimeTo = 2131165502;
+
+			// aapt resource value: 0x7f07013f
+			public const int edit_text_useremail = 2131165503;
+
+			// aapt resource value: 0x7f070140
+			public const int edit_text_useremail1 = 2131165504;
+
+			// aapt resource value: 0x7f070141
+			public const int edit_text_useremail2 = 2131165505;
+
+			// aapt resource value: 0x7f070142
+			public const int edit_text_username = 2131165506;
+
+			// aapt resource value: 0x7f070143
+			public const int edit_text_userpassword = 2131165507;
+
+			// aapt resource value: 0x7f070144
+			public const int edit_text_userpassword1 = 2131165508;
+
+			// aapt resource value: 0x7f070145
+			public const int edit_text_userpassword2 = 2131165509;
+
+			// aapt resource value: 0x7f070146
+			public const int gridMessages = 2131165510;
+
+			// aapt resource value: 0x7f070147
+			public const int imageTab = 2131165511;
+
+			// aapt resource value: 0x7f070148
+			public const int image_button_traject_list = 2131165512;
+
+			// aapt resource value: 0x7f070149
+			public const int imgAccessory = 2131165513;
+
+			// aapt resource value: 0x7f07014a
+			public const int imgIndicator = 2131165514;
+
+			// aapt resource value: 0x7f07014b
+			public const int imgSign = 2131165515;
+
+			// aapt resource value: 0x7f07014c
+			public const int imgView = 2131165516;
+
+			// aapt resource value: 0x7f07014d
+			public const int layoutAlternativeTraject = 2131165517;
+
+			// aapt resource value: 0x7f07014e
+			public const int layoutBackground = 2131165518;
+
+			// aapt resource value: 0x7f07014f
+			public const int layoutFavoriteTraject = 2131165519;
+
+			// aapt resource value: 0x7f070150
+			public const int layoutMap = 2131165520;
+
+			// aapt resource value: 0x7f070151
+			public const int layoutMaxSpeed = 2131165521;
+
+			// aapt resource value: 0x7f070152
+			public const int layoutSign = 2131165522;
+
+			// aapt resource value: 0x7f070153
+			public const int layout_topbar = 2131165523;
+
+			// aapt resource value: 0x7f070154
+			public const int layout_topbar_button_left = 2131165524;
+
+			// aapt resource value: 0x7f070155
+			public const int layout_topbar_button_right = 2131165525;
+
+			// aapt resource value: 0x7f070156
+			public const int layout_topbar_imagebutton_left = 2131165526;
+
+			// aapt resource value: 0x7f070157
+			public const int layout_topbar_imagebutton_right = 2131165527;
+
+			// aapt resource value: 0x7f070158
+			public const int layout_topbar_title = 2131165528;
+
+			// aapt resource value: 0x7f070159
+			public const int lblAlternativeDescription = 2131165529;
+
+			// aapt resource value: 0x7f07015a
+			public const int lblAlternativeName = 2131165530;
+
+			// aapt resource value: 0x7f07015b
+			public const int lblAlternativeTravelTime = 2131165531;
+
+			// aapt resource value: 0x7f07015c
+			public const int lblDelayTime = 2131165532;
+
+			// aapt resource value: 0x7f07015d
+			public const int lblDelayTimeFull = 2131165533;
+
+			// aapt resource value: 0x7f07015e
+			public const int lblDelayTimeHalf = 2131165534;
+
+			// aapt resource value: 0x7f07015f
+			public const int lblDelayTimeValue = 2131165535;
+
+			// aapt resource value: 0x7f070160
+			public const int lblDelayValue = 2131165536;
+
+			// aapt resource value: 0x7f070161
+			public const int lblDescription = 2131165537;
+
+			// aapt resource value: 0x7f070162
+			public const int lblDistanceValue = 2131165538;
+
+			// aapt resource value: 0x7f070163
+			public const int lblLocation = 2131165539;
+
+			// aapt resource value: 0x7f070164
+			public const int lblMaxSpeed = 2131165540;
+
+			// aapt resource value: 0x7f070165
+			public const int lblMessageText = 2131165541;
+
+			// aapt resource value: 0x7f070166
+			public const int lblMessageTime = 2131165542;
+
+			// aapt resource value: 0x7f070167
+			public const int lblMessageTitle = 2131165543;
+
+			// aapt resource value: 0x7f070168
+			public const int lblName = 2131165544;
+
+			// aapt resource value: 0x7f070169
+			public const int lblRemainingTimeValue = 2131165545;
+
+			// aapt resource value: 0x7f07016a
+			public const int lblRoad = 2131165546;
+
+			// aapt resource value: 0x7f07016b
+			public const int lblRouteDescription = 2131165547;
+
+			// aapt resource value: 0x7f07016c
+			public const int lblRouteName = 2131165548;
+
+			// aapt resource value: 0x7f07016d
+			public const int lblRouteTravelTime = 2131165549;
+
+			// aapt resource value: 0x7f07016e
+			public const int lblSubTitle = 2131165550;
+
+			// aapt resource value: 0x7f07016f
+			public const int lblText = 2131165551;
+
+			// aapt resource value: 0x7f070170
+			public const int lblText1 = 2131165552;
+
+			// aapt resource value: 0x7f070171
+			public const int lblText2 = 2131165553;
+
+			// aapt resource value: 0x7f070172
+			public const int lblTime = 2131165554;
+
+			// aapt resource value: 0x7f070173
+			public const int lblTitle = 2131165555;
+
+			// aapt resource value: 0x7f070174
+			public const int lblTotalDelayTimeValue = 2131165556;
+
+			// aapt resource value: 0x7f070175
+			public const int lblTotalTravelTimeValue = 2131165557;
+
+			// aapt resource value: 0x7f070176
+			public const int lblTrajectName = 2131165558;
+
+			// aapt resource value: 0x7f070177
+			public const int lblTravelTime = 2131165559;
+
+			// aapt resource value: 0x7f070178
+			public const int lblTravelTimeValue = 2131165560;
+
+			// aapt resource value: 0x7f070179
+			public const int lblValue = 2131165561;
+
+			// aapt resource value: 0x7f07017a
+			public const int listview = 2131165562;
+
+			// aapt resource value: 0x7f07017b
+			public const int map_container = 2131165563;
+
+			// aapt resource value: 0x7f07017c
+			public const int map_view = 2131165564;
+
+			// aapt resource value: 0x7f07017d
+			public const int pb = 2131165565;
+
+			// aapt resource value: 0x7f07017e
+			public const int tbName = 2131165566;
+
+			// aapt resource value: 0x7f07017f
+			public const int tbRouteName = 2131165567;
+
+			// aapt resource value: 0x7f070180
+			public const int tbSearch = 2131165568;
+
+			// aapt resource value: 0x7f070181
+			public const int tbText = 2131165569;
+
+			// aapt resource value: 0x7f070182
+			public const int textVersion = 2131165570;
+
+			// aapt resource value: 0x7f070183
+			public const int top_bar_title = 2131165571;
+
+			// aapt resource value: 0x7f070184
+			public const int tvTab = 2131165572;
+
+			// aapt resource value: 0x7f070185
+			public const int webBrowser = 2131165573;
+
+			// aapt resource value: 0x7f070186
+			public const int advpanel_content_frame = 2131165574;
+
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -2756,6 +3138,120 @@ namespace GARDEVIK
 
 			// aapt resource value: 0x7f03004d
 			public const int VideoPlayer = 2130903117;
+
+			// aapt resource value: 0x7f03004e
+			public const int AddressSelect = 2130903118;
+
+			// aapt resource value: 0x7f03004f
+			public const int EvaluationAnswer = 2130903119;
+
+			// aapt resource value: 0x7f030050
+			public const int EvaluationQuestion = 2130903120;
+
+			// aapt resource value: 0x7f030051
+			public const int FragmentAddressSearch = 2130903121;
+
+			// aapt resource value: 0x7f030052
+			public const int FragmentRouteDetails = 2130903122;
+
+			// aapt resource value: 0x7f030053
+			public const int ListItemAddressSearch = 2130903123;
+
+			// aapt resource value: 0x7f030054
+			public const int ListItemMap = 2130903124;
+
+			// aapt resource value: 0x7f030055
+			public const int ListItemTraject = 2130903125;
+
+			// aapt resource value: 0x7f030056
+			public const int ListItem_OVMessage = 2130903126;
+
+			// aapt resource value: 0x7f030057
+			public const int ListItem_OnRouteGardevikMessage = 2130903127;
+
+			// aapt resource value: 0x7f030058
+			public const int MapForMVIDFull = 2130903128;
+
+			// aapt resource value: 0x7f030059
+			public const int OnRouteEvaluation = 2130903129;
+
+			// aapt resource value: 0x7f03005a
+			public const int OnRouteOvInformation = 2130903130;
+
+			// aapt resource value: 0x7f03005b
+			public const int OnRouteSummary = 2130903131;
+
+			// aapt resource value: 0x7f03005c
+			public const int OnRouteTrip = 2130903132;
+
+			// aapt resource value: 0x7f03005d
+			public const int OnRouteTripTraject = 2130903133;
+
+			// aapt resource value: 0x7f03005e
+			public const int OvLocationDestination = 2130903134;
+
+			// aapt resource value: 0x7f03005f
+			public const int OvLocationHeader = 2130903135;
+
+			// aapt resource value: 0x7f030060
+			public const int PlacesSearch = 2130903136;
+
+			// aapt resource value: 0x7f030061
+			public const int RouteListItem = 2130903137;
+
+			// aapt resource value: 0x7f030062
+			public const int RoutesContainer = 2130903138;
+
+			// aapt resource value: 0x7f030063
+			public const int UserAgreement = 2130903139;
+
+			// aapt resource value: 0x7f030064
+			public const int UserRegionSelect = 2130903140;
+
+			// aapt resource value: 0x7f030065
+			public const int cameraviewer = 2130903141;
+
+			// aapt resource value: 0x7f030066
+			public const int customtab = 2130903142;
+
+			// aapt resource value: 0x7f030067
+			public const int fragment_home = 2130903143;
+
+			// aapt resource value: 0x7f030068
+			public const int item_action = 2130903144;
+
+			// aapt resource value: 0x7f030069
+			public const int item_button = 2130903145;
+
+			// aapt resource value: 0x7f03006a
+			public const int item_gardevik_message = 2130903146;
+
+			// aapt resource value: 0x7f03006b
+			public const int item_message = 2130903147;
+
+			// aapt resource value: 0x7f03006c
+			public const int item_textfield = 2130903148;
+
+			// aapt resource value: 0x7f03006d
+			public const int layout_taskc_bar = 2130903149;
+
+			// aapt resource value: 0x7f03006e
+			public const int mappointselect = 2130903150;
+
+			// aapt resource value: 0x7f03006f
+			public const int onroute_welcome = 2130903151;
+
+			// aapt resource value: 0x7f030070
+			public const int routes = 2130903152;
+
+			// aapt resource value: 0x7f030071
+			public const int trajectalert_days = 2130903153;
+
+			// aapt resource value: 0x7f030072
+			public const int userlogin = 2130903154;
+
+			// aapt resource value: 0x7f030073
+			public const int userregister = 2130903155;
 
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -3357,6 +3853,378 @@ namespace GARDEVIK
 
 			// aapt resource value: 0x7f090033
 			public const int yes = 2131296307;
+
+			// aapt resource value: 0x7f0900bc
+			public const int AbortCaption = 2131296444;
+
+			// aapt resource value: 0x7f0900bd
+			public const int AlertAlreadyDefaultRouteMessage = 2131296445;
+
+			// aapt resource value: 0x7f0900be
+			public const int AlertAlreadyDefaultRouteTitle = 2131296446;
+
+			// aapt resource value: 0x7f0900bf
+			public const int AlertCancel = 2131296447;
+
+			// aapt resource value: 0x7f0900c0
+			public const int AlertChangeMyRouteMessage = 2131296448;
+
+			// aapt resource value: 0x7f0900c1
+			public const int AlertChangeMyRouteTitle = 2131296449;
+
+			// aapt resource value: 0x7f0900c2
+			public const int AlertClose = 2131296450;
+
+			// aapt resource value: 0x7f0900c3
+			public const int AlertCompletedAndFailed = 2131296451;
+
+			// aapt resource value: 0x7f0900c4
+			public const int AlertError = 2131296452;
+
+			// aapt resource value: 0x7f0900c5
+			public const int AlertErrorOccured = 2131296453;
+
+			// aapt resource value: 0x7f0900c6
+			public const int AlertHomeWorkRouteAlreadyExists = 2131296454;
+
+			// aapt resource value: 0x7f0900c7
+			public const int AlertMissingValue = 2131296455;
+
+			// aapt resource value: 0x7f0900c8
+			public const int AlertRetry = 2131296456;
+
+			// aapt resource value: 0x7f0900c9
+			public const int AlertRouteDeleteMessage = 2131296457;
+
+			// aapt resource value: 0x7f0900ca
+			public const int AlertRouteNameRequired = 2131296458;
+
+			// aapt resource value: 0x7f0900cb
+			public const int AlertSetHomeWorkRoute = 2131296459;
+
+			// aapt resource value: 0x7f0900cc
+			public const int AlertSettingsWereSaved = 2131296460;
+
+			// aapt resource value: 0x7f0900cd
+			public const int AlertToBeSureTitle = 2131296461;
+
+			// aapt resource value: 0x7f0900ce
+			public const int AlertYes = 2131296462;
+
+			// aapt resource value: 0x7f0900cf
+			public const int ChangesDetectedCaption = 2131296463;
+
+			// aapt resource value: 0x7f0900d0
+			public const int ErrorCaption = 2131296464;
+
+			// aapt resource value: 0x7f0900d1
+			public const int Gebruikersnaam = 2131296465;
+
+			// aapt resource value: 0x7f0900d2
+			public const int IncorrectEmailMessage = 2131296466;
+
+			// aapt resource value: 0x7f0900d3
+			public const int MessageCaption = 2131296467;
+
+			// aapt resource value: 0x7f0900d4
+			public const int NoCaption = 2131296468;
+
+			// aapt resource value: 0x7f0900d5
+			public const int NotLoggedInCaption = 2131296469;
+
+			// aapt resource value: 0x7f0900d6
+			public const int OkCaption = 2131296470;
+
+			// aapt resource value: 0x7f0900d7
+			public const int RetryCaption = 2131296471;
+
+			// aapt resource value: 0x7f0900d8
+			public const int RevokeV1RequestCaption = 2131296472;
+
+			// aapt resource value: 0x7f0900d9
+			public const int RoutesNotFound = 2131296473;
+
+			// aapt resource value: 0x7f0900da
+			public const int ThuiswerkResultErstatus = 2131296474;
+
+			// aapt resource value: 0x7f0900db
+			public const int TrajectDelayAlertSubscriptionFailed = 2131296475;
+
+			// aapt resource value: 0x7f0900dc
+			public const int TrajectDelayAlertSubscriptionSucces = 2131296476;
+
+			// aapt resource value: 0x7f0900dd
+			public const int UnknownErrorCaption = 2131296477;
+
+			// aapt resource value: 0x7f0900de
+			public const int UserLoginResultFail = 2131296478;
+
+			// aapt resource value: 0x7f0900df
+			public const int UserLoginResultSuccess = 2131296479;
+
+			// aapt resource value: 0x7f0900e0
+			public const int UserRegisterCaption = 2131296480;
+
+			// aapt resource value: 0x7f0900e1
+			public const int UserRegisterFail = 2131296481;
+
+			// aapt resource value: 0x7f0900e2
+			public const int UserRegisterFaultyAgreement = 2131296482;
+
+			// aapt resource value: 0x7f0900e3
+			public const int UserRegisterFaultyEmail = 2131296483;
+
+			// aapt resource value: 0x7f0900e4
+			public const int UserRegisterFaultyName = 2131296484;
+
+			// aapt resource value: 0x7f0900e5
+			public const int UserRegisterFaultyPassword = 2131296485;
+
+			// aapt resource value: 0x7f0900e6
+			public const int UserRegisterSuccess = 2131296486;
+
+			// aapt resource value: 0x7f0900e7
+			public const int YesCaption = 2131296487;
+
+			// aapt resource value: 0x7f0900e8
+			public const int alert_cancel = 2131296488;
+
+			// aapt resource value: 0x7f0900e9
+			public const int alert_no = 2131296489;
+
+			// aapt resource value: 0x7f0900ea
+			public const int alert_ok = 2131296490;
+
+			// aapt resource value: 0x7f0900eb
+			public const int alert_retry = 2131296491;
+
+			// aapt resource value: 0x7f0900ec
+			public const int alert_yes = 2131296492;
+
+			// aapt resource value: 0x7f0900ed
+			public const int algemene_voorwaarden = 2131296493;
+
+			// aapt resource value: 0x7f0900ee
+			public const int app_internal_error_title = 2131296494;
+
+			// aapt resource value: 0x7f0900ef
+			public const int button_cancel = 2131296495;
+
+			// aapt resource value: 0x7f0900f0
+			public const int button_continue = 2131296496;
+
+			// aapt resource value: 0x7f0900f1
+			public const int button_ok = 2131296497;
+
+			// aapt resource value: 0x7f0900f2
+			public const int button_retry = 2131296498;
+
+			// aapt resource value: 0x7f0900f3
+			public const int cas_clear_location_title = 2131296499;
+
+			// aapt resource value: 0x7f0900f4
+			public const int cas_current_location_error_google = 2131296500;
+
+			// aapt resource value: 0x7f0900f5
+			public const int cas_current_location_error_gps_only_message = 2131296501;
+
+			// aapt resource value: 0x7f0900f6
+			public const int cas_current_location_error_no_address = 2131296502;
+
+			// aapt resource value: 0x7f0900f7
+			public const int cas_current_location_error_no_gps_message = 2131296503;
+
+			// aapt resource value: 0x7f0900f8
+			public const int cas_current_location_title = 2131296504;
+
+			// aapt resource value: 0x7f0900f9
+			public const int cas_search_address_title = 2131296505;
+
+			// aapt resource value: 0x7f0900fa
+			public const int cas_search_places_title = 2131296506;
+
+			// aapt resource value: 0x7f0900fb
+			public const int cas_select_contact_title = 2131296507;
+
+			// aapt resource value: 0x7f0900fc
+			public const int cas_select_map_title = 2131296508;
+
+			// aapt resource value: 0x7f0900fd
+			public const int delay_in_min = 2131296509;
+
+			// aapt resource value: 0x7f0900fe
+			public const int generic_fout = 2131296510;
+
+			// aapt resource value: 0x7f0900ff
+			public const int hud_saving = 2131296511;
+
+			// aapt resource value: 0x7f090100
+			public const int map = 2131296512;
+
+			// aapt resource value: 0x7f090101
+			public const int message_save_error = 2131296513;
+
+			// aapt resource value: 0x7f090102
+			public const int messages = 2131296514;
+
+			// aapt resource value: 0x7f090103
+			public const int mss_no_contact_found_in_phone = 2131296515;
+
+			// aapt resource value: 0x7f090104
+			public const int no_delay_and_ignore = 2131296516;
+
+			// aapt resource value: 0x7f090105
+			public const int onroute_evaluation_send_failed_errormessage = 2131296517;
+
+			// aapt resource value: 0x7f090106
+			public const int onroute_navigation_finish_failed_alert_message = 2131296518;
+
+			// aapt resource value: 0x7f090107
+			public const int onroute_routefailed = 2131296519;
+
+			// aapt resource value: 0x7f090108
+			public const int onroute_stop_failed = 2131296520;
+
+			// aapt resource value: 0x7f090109
+			public const int onroute_stop_message = 2131296521;
+
+			// aapt resource value: 0x7f09010a
+			public const int onroute_stop_title = 2131296522;
+
+			// aapt resource value: 0x7f09010b
+			public const int onroutetrip_stopalert_message = 2131296523;
+
+			// aapt resource value: 0x7f09010c
+			public const int onroutetrip_stopalert_title = 2131296524;
+
+			// aapt resource value: 0x7f09010d
+			public const int pleaseWait = 2131296525;
+
+			// aapt resource value: 0x7f09010e
+			public const int route_navigation_settings_from_error = 2131296526;
+
+			// aapt resource value: 0x7f09010f
+			public const int route_navigation_settings_from_title = 2131296527;
+
+			// aapt resource value: 0x7f090110
+			public const int route_navigation_settings_stop_title = 2131296528;
+
+			// aapt resource value: 0x7f090111
+			public const int route_navigation_settings_to_error = 2131296529;
+
+			// aapt resource value: 0x7f090112
+			public const int route_navigation_settings_to_title = 2131296530;
+
+			// aapt resource value: 0x7f090113
+			public const int route_traject_settings_name_error = 2131296531;
+
+			// aapt resource value: 0x7f090114
+			public const int route_traject_settings_save_error = 2131296532;
+
+			// aapt resource value: 0x7f090115
+			public const int route_traject_settings_save_success = 2131296533;
+
+			// aapt resource value: 0x7f090116
+			public const int routes = 2131296534;
+
+			// aapt resource value: 0x7f090117
+			public const int settings = 2131296535;
+
+			// aapt resource value: 0x7f090118
+			public const int settings_device_uid = 2131296536;
+
+			// aapt resource value: 0x7f090119
+			public const int settings_extension_not_found = 2131296537;
+
+			// aapt resource value: 0x7f09011a
+			public const int settings_not_logged_in = 2131296538;
+
+			// aapt resource value: 0x7f09011b
+			public const int settings_version = 2131296539;
+
+			// aapt resource value: 0x7f09011c
+			public const int title_route_traject_settings = 2131296540;
+
+			// aapt resource value: 0x7f09011d
+			public const int title_save_error = 2131296541;
+
+			// aapt resource value: 0x7f09011e
+			public const int trajectalert_invalid_delay = 2131296542;
+
+			// aapt resource value: 0x7f09011f
+			public const int trajectalert_invalid_time = 2131296543;
+
+			// aapt resource value: 0x7f090120
+			public const int trajectalert_title = 2131296544;
+
+			// aapt resource value: 0x7f090121
+			public const int vidmessages_none = 2131296545;
+
+			// aapt resource value: 0x7f090122
+			public const int infoscreen_send_logs = 2131296546;
+
+			// aapt resource value: 0x7f090123
+			public const int infoscreen_switch_extra1 = 2131296547;
+
+			// aapt resource value: 0x7f090124
+			public const int onroute_evaluation_skip = 2131296548;
+
+			// aapt resource value: 0x7f090125
+			public const int onroute_next = 2131296549;
+
+			// aapt resource value: 0x7f090126
+			public const int onroutesummary_ov_information = 2131296550;
+
+			// aapt resource value: 0x7f090127
+			public const int onroutetrip_stop = 2131296551;
+
+			// aapt resource value: 0x7f090128
+			public const int settings_region = 2131296552;
+
+			// aapt resource value: 0x7f090129
+			public const int settings_max_delay = 2131296553;
+
+			// aapt resource value: 0x7f09012a
+			public const int settings_save = 2131296554;
+
+			// aapt resource value: 0x7f09012b
+			public const int settings_logout = 2131296555;
+
+			// aapt resource value: 0x7f09012c
+			public const int vidmessages_title = 2131296556;
+
+			// aapt resource value: 0x7f09012d
+			public const int trajectalert_active = 2131296557;
+
+			// aapt resource value: 0x7f09012e
+			public const int trajectalert_time_from = 2131296558;
+
+			// aapt resource value: 0x7f09012f
+			public const int trajectalert_time_to = 2131296559;
+
+			// aapt resource value: 0x7f090130
+			public const int trajectalert_days = 2131296560;
+
+			// aapt resource value: 0x7f090131
+			public const int trajectalert_max_delay = 2131296561;
+
+			// aapt resource value: 0x7f090132
+			public const int trajectalert_sound = 2131296562;
+
+			// aapt resource value: 0x7f090133
+			public const int trajectalert_save = 2131296563;
+
+			// aapt resource value: 0x7f090134
+			public const int userlogin_login = 2131296564;
+
+			// aapt resource value: 0x7f090135
+			public const int userlogin_register = 2131296565;
+
+			// aapt resource value: 0x7f090136
+			public const int userlogin_passwordforget = 2131296566;
+
+			// aapt resource value: 0x7f090137
+			public const int userregister_accept_terms = 2131296567;
 
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

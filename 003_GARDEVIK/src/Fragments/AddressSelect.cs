@@ -25,7 +25,7 @@ namespace GARDEVIK.Fragments {
 		private ListView listView;
 		private ListAdapter listAdapter;
 
-		private Routes activityRoutes;
+		private Views.Routes activityRoutes;
 
 		private Location location;
 		
@@ -39,8 +39,8 @@ namespace GARDEVIK.Fragments {
 
 		public override void OnAttach(Activity activity) {
 			base.OnAttach(activity);
-			if (activity is Routes) {
-				this.activityRoutes = (Routes)activity;
+			if (activity is Views.Routes) {
+				this.activityRoutes = (Views.Routes)activity;
 			}
 		}
 

@@ -28,7 +28,7 @@ namespace GARDEVIK.Fragments
         private const string TAG = "Fragments.ContactAddressSelect";
         private Log log;
 
-        private Routes activityRoutes;
+        private Views.Routes activityRoutes;
 
         private MyData.Location location;
 
@@ -50,9 +50,9 @@ namespace GARDEVIK.Fragments
         {
             base.OnAttach(activity);
 
-            if (activity is Routes)
+            if (activity is Views.Routes)
             {
-                activityRoutes = (Routes)activity;
+                activityRoutes = (Views.Routes)activity;
             }
         }
 
@@ -160,7 +160,7 @@ namespace GARDEVIK.Fragments
                     // run on the empty list.
                     if (Enumerable.Count(book.ToList()) == 0)
                     {
-                        Alert.Create(Application.Context, null, Resource.String.mss_no_contact_found_in_phone).PositiveButton(Resource.String.ok, (a, c) => { context.activityRoutes.PopFragment("address_select"); }).Show();
+                        Alert.Create(context.Activity, null, context.Activity.GetString(Resource.String.mss_no_contact_found_in_phone)).PositiveButton(Resource.String.ok, (a, c) => { context.activityRoutes.PopFragment("address_select"); }).ShowInUIThread();
                     }
                     // pager the list
                     int page = 0;

@@ -11,10 +11,7 @@ using Android.Support.V4.Widget;
 using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
 using GARDEVIK.MyData;
-using Settings.Droid;
 using GARDEVIK.GoogleAPI;
-using AndHUD.Droid;
-using GARDEVIK.Helpers;
 
 namespace GARDEVIK.Fragments
 {

@@ -7,6 +7,7 @@ using Android.Views;
 using Android.Widget;
 using GARDEVIK.ListItems;
 using GARDEVIK.MyData;
+using Button = Android.Widget.Button;
 
 namespace GARDEVIK.Fragments
 {
@@ -30,14 +31,12 @@ namespace GARDEVIK.Fragments
         public OnRouteEvaluation() : base()
         {
             this.log = new Log(TAG);
-
-            // The title is set in the constructor, before the fragment is attached.
-            this.SetTitle("Trip Evaluatie");
         }
 
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            this.SetTitle("Trip Evaluatie");
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -74,7 +73,7 @@ namespace GARDEVIK.Fragments
         public override void OnBackStackChanged()
         {
             // Set title
-            this.SetTitle("Trip Evaluate");
+            this.SetTitle("Trip Evaluatie");
         }
 
         /// <summary>

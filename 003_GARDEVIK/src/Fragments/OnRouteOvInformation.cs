@@ -7,6 +7,7 @@ using Android.Views;
 using Android.Widget;
 using GARDEVIK.ListItems;
 using GARDEVIK.MyData;
+using Button = Android.Widget.Button;
 
 namespace GARDEVIK.Fragments
 {

@@ -102,7 +102,7 @@ namespace GARDEVIK.Fragments
         {
             // Added to the back stack so that Back or a child's close returns to this summary.
             this.Activity.SupportFragmentManager.BeginTransaction()
-                .Replace(Resource.Id.advpanel_content_frame, new OnRouteEvaluation())
+                .Replace(Resource.Id.container_body, new OnRouteEvaluation())
                 .AddToBackStack("onroute_evaluation")
                 .Commit();
         }
@@ -110,7 +110,7 @@ namespace GARDEVIK.Fragments
         private void ShowOvInformation()
         {
             this.Activity.SupportFragmentManager.BeginTransaction()
-                .Replace(Resource.Id.advpanel_content_frame, new OnRouteOvInformation())
+                .Replace(Resource.Id.container_body, new OnRouteOvInformation())
                 .AddToBackStack("onroute_ov_information")
                 .Commit();
         }

@@ -33,7 +33,7 @@ namespace GARDEVIK.Fragments
         TextView lblDelayTimeValue;
         TextView lblMaxSpeed;
         ListView listViewAlternatives;
-        Button btnStop;
+        Android.Widget.Button btnStop;
         ImageView imgMaxSpeed;
         LinearLayout layoutMaxSpeed;
         LinearLayout layoutGridContent;
@@ -46,7 +46,7 @@ namespace GARDEVIK.Fragments
         TextView lblMessageText;
 
         // Showed gardevik message
-        GardevikMessage showedGardevikMessage;
+        MyData.GardevikMessage showedGardevikMessage;
 
 
         public OnRouteTrip() : base()
@@ -78,7 +78,7 @@ namespace GARDEVIK.Fragments
             this.lblDelayTimeValue = view.FindViewById<TextView>(Resource.Id.lblDelayTimeValue);
             this.lblMaxSpeed = view.FindViewById<TextView>(Resource.Id.lblMaxSpeed);
             this.listViewAlternatives = view.FindViewById<ListView>(Resource.Id.listViewAlternatives);
-            this.btnStop = view.FindViewById<Button>(Resource.Id.btnStop);
+            this.btnStop = view.FindViewById<Android.Widget.Button>(Resource.Id.btnStop);
             this.imgMaxSpeed = view.FindViewById<ImageView>(Resource.Id.imgMaxSpeed);
             this.layoutMaxSpeed = view.FindViewById<LinearLayout>(Resource.Id.layoutMaxSpeed);
 
@@ -166,7 +166,7 @@ namespace GARDEVIK.Fragments
                         this.layoutMessages.Visibility = ViewStates.Visible;
 
                         // Try to get 'new' GardevikMessage
-                        GardevikMessage newGardevikMessage = OnRoute.CurrentTraject.GardevikMessages.Find(m => m.IsNew);
+                        MyData.GardevikMessage newGardevikMessage = OnRoute.CurrentTraject.GardevikMessages.Find(m => m.IsNew);
                         this.ShowGardevikMessage(newGardevikMessage);
 
                     }
@@ -195,7 +195,7 @@ namespace GARDEVIK.Fragments
         }
 
         // MESSAGES
-        private void ShowGardevikMessage(GardevikMessage msg)
+        private void ShowGardevikMessage(MyData.GardevikMessage msg)
         {
             try
             {
@@ -256,7 +256,7 @@ namespace GARDEVIK.Fragments
 
                     // Go to summary
                     this.Activity.SupportFragmentManager.BeginTransaction()
-                        .Replace(Resource.Id.advpanel_content_frame, new OnRouteSummary())
+                        .Replace(Resource.Id.container_body, new OnRouteSummary())
                         .Commit();
                 }
                 else
@@ -289,7 +289,7 @@ namespace GARDEVIK.Fragments
 
                     // Go to summary
                     this.Activity.SupportFragmentManager.BeginTransaction()
-                        .Replace(Resource.Id.advpanel_content_frame, new OnRouteSummary())
+                        .Replace(Resource.Id.container_body, new OnRouteSummary())
                         .Commit();
                 }
                 else
@@ -311,12 +311,12 @@ namespace GARDEVIK.Fragments
         {
             OnRouteTrip context;
 
-            public List<Traject> trajects;
+            public List<MyData.Traject> trajects;
 
             public ListAdapter(OnRouteTrip context)
             {
                 this.context = context;
-                this.trajects = new List<Traject>();
+                this.trajects = new List<MyData.Traject>();
                 this.RefreshList();
             }
 
@@ -356,7 +356,7 @@ namespace GARDEVIK.Fragments
 
             public override View GetView(int position, View convertView, ViewGroup parent)
             {
-                Traject traject = this.trajects[position];
+                MyData.Traject traject = this.trajects[position];
 
                 OnRouteTripTraject item = OnRouteTripTraject.Load(this.context.Activity, convertView);
                 item.Set(traject);
@@ -414,10 +414,10 @@ namespace GARDEVIK.Fragments
 
             public override View GetView(int position, View convertView, ViewGroup parent)
             {
-                GardevikMessage message = this.onRoute.CurrentTraject.GardevikMessages[position];
+                MyData.GardevikMessage message = this.onRoute.CurrentTraject.GardevikMessages[position];
 
                 OnRouteGardevikMessage item = OnRouteGardevikMessage.Load(this.context.Activity, convertView);
-                item.SetImage(this.GetGardevikMessageImageResource(message.Type));
+                item.SetImage(GardevikMessageIcon.GetResourceFromString(this.context.Activity, message.Type));
 
                 // Bool for showing indicator
                 if (this.context.showedGardevikMessage != null && object.ReferenceEquals(this.context.showedGardevikMessage, message))
@@ -442,7 +442,7 @@ namespace GARDEVIK.Fragments
                 try
                 {
                     // Get GardevikMessage
-                    GardevikMessage message = this.onRoute.CurrentTraject.GardevikMessages[e.Position];
+                    MyData.GardevikMessage message = this.onRoute.CurrentTraject.GardevikMessages[e.Position];
 
                     // Show message
                     this.context.ShowGardevikMessage(message);
@@ -453,45 +453,6 @@ namespace GARDEVIK.Fragments
                 }
                 
 
-            }
-
-            // PRIVATE METHODS
-            private int GetGardevikMessageImageResource(string type)
-            {
-                if (type != null)
-                {
-                    switch (type)
-                    {
-                        case "file":
-                            return Resource.Drawable.onroutetrip_gardevik_file;
-                        case "incident":
-                            return Resource.Drawable.onroutetrip_gardevik_incident;
-                        case "ongevallen":
-                            return Resource.Drawable.onroutetrip_gardevik_ongevallen;
-                        case "strookbeperkingen":
-                            return Resource.Drawable.onroutetrip_gardevik_strookbeperkingen;
-                        case "rijbaanafsluitingen":
-                            return Resource.Drawable.onroutetrip_gardevik_rijbaanafsluitingen;
-                        case "wegwerkzaamheden":
-                            return Resource.Drawable.onroutetrip_gardevik_wegwerkzaamheden;
-                        case "wegwerkzaamheden_actueel":
-                            return Resource.Drawable.onroutetrip_gardevik_wegwerkzaamheden_actueel;
-                        case "wegwerkzaamheden_verwacht":
-                            return Resource.Drawable.onroutetrip_gardevik_wegwerkzaamheden_verwacht;
-                        case "verkeersmanagement_info":
-                            return Resource.Drawable.onroutetrip_gardevik_verkeersmanagement_info;
-                        case "spookrijders":
-                            return Resource.Drawable.onroutetrip_gardevik_spookrijders;
-                        case "gesloten_verklaringen":
-                            return Resource.Drawable.onroutetrip_gardevik_gesloten_verklaringen;
-                        case "omrij_adviezen":
-                            return Resource.Drawable.onroutetrip_gardevik_omrij_adviezen;
-                        case "evenementen":
-                            return Resource.Drawable.onroutetrip_gardevik_evenementen;
-                    }
-                }
-                // default
-                return Resource.Drawable.onroutetrip_gardevik_file_default;
             }
         }
     }

@@ -8,9 +8,7 @@ using Android.Views;
 using Android.Support.V4.Widget;
 using Android.Widget;
 
-using Settings.Droid;
 using GARDEVIK.MyData;
-using AndHUD.Droid;
 
 using Org.Json;
 using Android.Locations;

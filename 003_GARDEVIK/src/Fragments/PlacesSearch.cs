@@ -22,7 +22,7 @@ namespace GARDEVIK.Fragments
         private const string TAG = "Fragments.PlacesSearch";
         private Log log;
 
-        private Routes activityRoutes;
+        private Views.Routes activityRoutes;
 
         private ListView listView;
         private EditText tbSearch;
@@ -47,9 +47,9 @@ namespace GARDEVIK.Fragments
 
             // activityRoutes stays null when hosted by another activity, and the item click would
             // then fail on PopFragment.
-            if (activity is Routes)
+            if (activity is Views.Routes)
             {
-                activityRoutes = (Routes)activity;
+                activityRoutes = (Views.Routes)activity;
             }
         }
 

@@ -109,7 +109,7 @@ namespace GARDEVIK.Fragments {
 				// Without a logged-in user, pending older-version routes can only be upgraded
 				// after login, so the user is sent to the login screen.
 				if (GARDEVIK.MyData.Routes.RequiresV1Upgrade()) {
-					GARDEVIK.Views.Alert.Create(this.Activity, Resource.String.ChangesDetectedCaption, Resource.String.RevokeV1RequestCaption).NeutralButton(Resource.String.OkCaption, delegate (Object a, DialogClickEventArgs c) {
+					GARDEVIK.Alert.Create(this.Activity, Resource.String.ChangesDetectedCaption, Resource.String.RevokeV1RequestCaption).NeutralButton(Resource.String.OkCaption, delegate (Object a, DialogClickEventArgs c) {
 						this.activityRoutes.OpenUserLogin();
 					}).Show();
 				}
@@ -225,7 +225,7 @@ namespace GARDEVIK.Fragments {
 			// closes it without any action, so it comes back on the next reload that reaches this
 			// point.
 			if (GARDEVIK.MyData.Routes.RequiresV1Upgrade() == false && GARDEVIK.MyData.Routes.RequiresV1BackupRepair()) {
-				GARDEVIK.Views.Alert.Create(this.Activity, "Settings upgrade", "Het upgraden van je oude routes is in de vorige versie van de app mogelijk niet helemaal goed gegaan. Wil je het upgraden opnieuw uitvoeren? Let op, je huidige routes en wijzigingen hieraan gaan hierbij verloren.").PositiveButton("Herstellen", (object a, DialogClickEventArgs c) => {
+				GARDEVIK.Alert.Create(this.Activity, "Settings upgrade", "Het upgraden van je oude routes is in de vorige versie van de app mogelijk niet helemaal goed gegaan. Wil je het upgraden opnieuw uitvoeren? Let op, je huidige routes en wijzigingen hieraan gaan hierbij verloren.").PositiveButton("Herstellen", (object a, DialogClickEventArgs c) => {
 					// Reload only if the fix was prepared; the forced reload then takes the
 					// upgrade branch.
 					GARDEVIK.MyData.Routes.PrepareV1UpgradeFix().ContinueWith(new Action<System.Threading.Tasks.Task<Boolean>>((t) => {
@@ -251,7 +251,7 @@ namespace GARDEVIK.Fragments {
 				// hand.
 				GARDEVIK.MyData.Routes.SaveV1RoutesToService(false, false).ContinueWith(new Action<System.Threading.Tasks.Task<List<GARDEVIK.MyData.Route>>>((u) => {
 					if (u.Result == null) {
-						GARDEVIK.Views.Alert.Create(this.Activity, "Upgrade mislukt", "Het upgraden is (gedeeltelijk) mislukt. WIl je de upgrade opnieuw starten?").PositiveButton(Resource.String.YesCaption, (object a, DialogClickEventArgs c) => {
+						GARDEVIK.Alert.Create(this.Activity, "Upgrade mislukt", "Het upgraden is (gedeeltelijk) mislukt. WIl je de upgrade opnieuw starten?").PositiveButton(Resource.String.YesCaption, (object a, DialogClickEventArgs c) => {
 							this.ReloadRoutes(true);
 						}).NegativeButton(Resource.String.NoCaption).SetCancelable(false).ShowInUIThread();
 						
@@ -267,7 +267,7 @@ namespace GARDEVIK.Fragments {
 							s += '\n' + route.Name;
 						}
 						
-						GARDEVIK.Views.Alert.Create(this.Activity, "Controleer routes", s).PositiveButton(GARDEVIK.Resource.String.OkCaption).ShowInUIThread();
+						GARDEVIK.Alert.Create(this.Activity, "Controleer routes", s).PositiveButton(GARDEVIK.Resource.String.OkCaption).ShowInUIThread();
 					}
 					
 					// The route update runs after the upgrade step, so converted routes are part
@@ -292,7 +292,7 @@ namespace GARDEVIK.Fragments {
 								double time = hwRoute.GetFavoriteTraject().TravelDelayTime.TotalMinutes;
 								
 								if (time >= AppSettings.UserMaxDelayMinutes) {
-									GARDEVIK.Views.Alert.Create(this.Activity, null, string.Format(this.Activity.GetString(GARDEVIK.Resource.String.ThuiswerkResultErstatus), (int)time)).PositiveButton(GARDEVIK.Resource.String.YesCaption, (object a, DialogClickEventArgs c) => {
+									GARDEVIK.Alert.Create(this.Activity, null, string.Format(this.Activity.GetString(GARDEVIK.Resource.String.ThuiswerkResultErstatus), (int)time)).PositiveButton(GARDEVIK.Resource.String.YesCaption, (object a, DialogClickEventArgs c) => {
 										this.SubscribeToDelayAlert(hwRoute.GetFavoriteTraject());
 									}).NegativeButton(GARDEVIK.Resource.String.NoCaption, (object a, DialogClickEventArgs c) => {
 										lastAskForHomeWorkDelayAlert = DateTime.Now;
@@ -304,7 +304,7 @@ namespace GARDEVIK.Fragments {
 						// Refresh and the delay prompt run even when the update failed, drawing on
 						// whatever list is present.
 						if (!result.Success) {
-							GARDEVIK.Views.Alert.Create(this.Activity, GARDEVIK.Resource.String.ErrorCaption, (!string.IsNullOrWhiteSpace(result.ErrorMessage)) ? result.ErrorMessage : this.GetString(GARDEVIK.Resource.String.UnknownErrorCaption)).PositiveButton(GARDEVIK.Resource.String.RetryCaption, (object a, DialogClickEventArgs c) => {
+							GARDEVIK.Alert.Create(this.Activity, GARDEVIK.Resource.String.ErrorCaption, (!string.IsNullOrWhiteSpace(result.ErrorMessage)) ? result.ErrorMessage : this.GetString(GARDEVIK.Resource.String.UnknownErrorCaption)).PositiveButton(GARDEVIK.Resource.String.RetryCaption, (object a, DialogClickEventArgs c) => {
 								this.ReloadRoutes(true);
 							}).NegativeButton(GARDEVIK.Resource.String.AbortCaption).ShowInUIThread();
 						}
@@ -334,7 +334,7 @@ namespace GARDEVIK.Fragments {
 		/// which calls this method again.
 		/// </summary>
 		public void SubscribeToDelayAlert(GARDEVIK.MyData.Traject traject) {
-			GARDEVIK.Views.Hud.ShowPleaseWait(this.Activity);
+			GARDEVIK.Hud.ShowPleaseWait(this.Activity);
 			 
 			traject.SubscribeForDelayAlertAsync().ContinueWith((t) => {
 				Activity.RunOnUiThread(() => {
@@ -345,16 +345,16 @@ namespace GARDEVIK.Fragments {
 						// delay prompt.
 						this.lastAskForHomeWorkDelayAlert = DateTime.Now;
 						
-						GARDEVIK.Views.Alert.Create(this.Activity, GARDEVIK.Resource.String.MessageCaption, GARDEVIK.Resource.String.TrajectDelayAlertSubscriptionSucces).PositiveButton(GARDEVIK.Resource.String.OkCaption).Show();
+						GARDEVIK.Alert.Create(this.Activity, GARDEVIK.Resource.String.MessageCaption, GARDEVIK.Resource.String.TrajectDelayAlertSubscriptionSucces).PositiveButton(GARDEVIK.Resource.String.OkCaption).Show();
 					}
 					else {
 						if (!string.IsNullOrWhiteSpace(t.Result.ErrorMessage)) {
-							GARDEVIK.Views.Alert.Create(this.Activity, GARDEVIK.Resource.String.ErrorCaption, t.Result.ErrorMessage).PositiveButton(GARDEVIK.Resource.String.RetryCaption, (object a, DialogClickEventArgs c) => {
+							GARDEVIK.Alert.Create(this.Activity, GARDEVIK.Resource.String.ErrorCaption, t.Result.ErrorMessage).PositiveButton(GARDEVIK.Resource.String.RetryCaption, (object a, DialogClickEventArgs c) => {
 								SubscribeToDelayAlert(traject);
 							}).NegativeButton(GARDEVIK.Resource.String.NoCaption).Show();
 						}
 						else {
-							GARDEVIK.Views.Alert.Create(this.Activity, GARDEVIK.Resource.String.ErrorCaption, GARDEVIK.Resource.String.TrajectDelayAlertSubscriptionFailed).PositiveButton(GARDEVIK.Resource.String.RetryCaption, (object a, DialogClickEventArgs c) => {
+							GARDEVIK.Alert.Create(this.Activity, GARDEVIK.Resource.String.ErrorCaption, GARDEVIK.Resource.String.TrajectDelayAlertSubscriptionFailed).PositiveButton(GARDEVIK.Resource.String.RetryCaption, (object a, DialogClickEventArgs c) => {
 								SubscribeToDelayAlert(traject);
 							}).NegativeButton(GARDEVIK.Resource.String.NoCaption).Show();
 						}

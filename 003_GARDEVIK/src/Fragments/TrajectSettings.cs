@@ -21,7 +21,7 @@ namespace GARDEVIK.Fragments {
 
 		private MyListAdapter listAdapter;
 
-		private Routes activityRoutes;
+		private Views.Routes activityRoutes;
 		private Traject traject;
 		private AddressSelect fragmentAddressSelect;
 
@@ -43,8 +43,8 @@ namespace GARDEVIK.Fragments {
 
 		public override void OnAttach(Activity activity) {
 			base.OnAttach(activity);
-			if (activity is Routes) {
-				this.activityRoutes = (Routes)activity;
+			if (activity is Views.Routes) {
+				this.activityRoutes = (Views.Routes)activity;
 			}
 		}
 

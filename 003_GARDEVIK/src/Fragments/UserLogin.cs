@@ -82,8 +82,8 @@ namespace GARDEVIK.Fragments {
 			this.user.Username = tbUserEmail.Text.Trim().ToLower();
 			this.user.Password = tbUserPassword.Text;
 			
-			if (!GARDEVIK.MyData.EmailValidator.IsValidAddress(this.user.Username)) {
-				GARDEVIK.Views.Alert.Create(this.Activity, Resource.String.Gebruikersnaam, Resource.String.IncorrectEmailMessage).NeutralButton(Resource.String.OkCaption).Show();
+			if (!GARDEVIK.EmailValidator.IsValidAddress(this.user.Username)) {
+				GARDEVIK.Alert.Create(this.Activity, Resource.String.Gebruikersnaam, Resource.String.IncorrectEmailMessage).NeutralButton(Resource.String.OkCaption).Show();
 			}
 			else {
 				Login();
@@ -92,17 +92,17 @@ namespace GARDEVIK.Fragments {
 		private void Login() {
 			this.log.Trace("Login()");
 		
-			GARDEVIK.Views.Hud.ShowPleaseWait(this.Activity);
+			GARDEVIK.Hud.ShowPleaseWait(this.Activity);
 			
 			// The continuation runs off the UI thread; alerts go through ShowInUIThread.
 			this.user.LoginAsync().ContinueWith((t) => {
 				GARDEVIK.MyData.UserResult result = t.Result;
 				
-				GARDEVIK.Views.Hud.Hide(this.Activity);
+				GARDEVIK.Hud.Hide(this.Activity);
 				
 				if (result.Success) {
 					try {
-						GARDEVIK.Views.Alert.Create(this.Activity, Resource.String.MessageCaption, Resource.String.UserLoginResultSuccess).NeutralButton(Resource.String.OkCaption, delegate (object a, DialogClickEventArgs c) {
+						GARDEVIK.Alert.Create(this.Activity, Resource.String.MessageCaption, Resource.String.UserLoginResultSuccess).NeutralButton(Resource.String.OkCaption, delegate (object a, DialogClickEventArgs c) {
 							activityRoutes.CloseCurrentFragment();
 						}).SetCancelable(false).ShowInUIThread();
 					}
@@ -112,7 +112,7 @@ namespace GARDEVIK.Fragments {
 				}
 				else {
 					if (!string.IsNullOrWhiteSpace(result.ErrorMessage)) {
-						GARDEVIK.Views.Alert.Create(this.Activity, GetString(GARDEVIK.Resource.String.ErrorCaption), result.ErrorMessage).NegativeButton(GARDEVIK.Resource.String.AbortCaption, delegate(object a, DialogClickEventArgs c) {
+						GARDEVIK.Alert.Create(this.Activity, GetString(GARDEVIK.Resource.String.ErrorCaption), result.ErrorMessage).NegativeButton(GARDEVIK.Resource.String.AbortCaption, delegate(object a, DialogClickEventArgs c) {
 							
 						}).PositiveButton(GARDEVIK.Resource.String.RetryCaption, delegate(object a, DialogClickEventArgs c) {
 							// Retries with the stored user, not re-reading the text fields.
@@ -120,7 +120,7 @@ namespace GARDEVIK.Fragments {
 						}).ShowInUIThread();
 					}
 					else {
-						GARDEVIK.Views.Alert.Create(this.Activity, GARDEVIK.Resource.String.ErrorCaption, GARDEVIK.Resource.String.UserLoginResultFail).NegativeButton(GARDEVIK.Resource.String.AbortCaption, delegate(object a, DialogClickEventArgs c) {
+						GARDEVIK.Alert.Create(this.Activity, GARDEVIK.Resource.String.ErrorCaption, GARDEVIK.Resource.String.UserLoginResultFail).NegativeButton(GARDEVIK.Resource.String.AbortCaption, delegate(object a, DialogClickEventArgs c) {
 							
 						}).PositiveButton(GARDEVIK.Resource.String.RetryCaption, delegate(object a, DialogClickEventArgs c) {
 							Login();

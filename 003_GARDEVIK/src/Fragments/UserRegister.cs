@@ -88,16 +88,16 @@ namespace GARDEVIK.Fragments {
 
 			// Names need at least 2 characters after trimming.
 			if (tbUserName.Text.Trim().Length < 2) {
-				GARDEVIK.Views.Alert.Create(this.Activity, GARDEVIK.Resource.String.UserRegisterCaption, GARDEVIK.Resource.String.UserRegisterFaultyName).NeutralButton(Resource.String.OkCaption).Show();
+				GARDEVIK.Alert.Create(this.Activity, GARDEVIK.Resource.String.UserRegisterCaption, GARDEVIK.Resource.String.UserRegisterFaultyName).NeutralButton(Resource.String.OkCaption).Show();
 			}
 			else if (!GARDEVIK.MyData.User.IsValidUsername(tbUserEmail1.Text) || !tbUserEmail1.Text.Trim().ToLower().Equals(tbUserEmail2.Text.Trim().ToLower())) {
-				GARDEVIK.Views.Alert.Create(this.Activity, GARDEVIK.Resource.String.UserRegisterCaption, GARDEVIK.Resource.String.UserRegisterFaultyEmail).NeutralButton(Resource.String.OkCaption).Show();
+				GARDEVIK.Alert.Create(this.Activity, GARDEVIK.Resource.String.UserRegisterCaption, GARDEVIK.Resource.String.UserRegisterFaultyEmail).NeutralButton(Resource.String.OkCaption).Show();
 			}
 			else if (!GARDEVIK.MyData.User.IsValidPassword(tbUserPassword1.Text) || !tbUserPassword1.Text.Equals(tbUserPassword2.Text)) {
-				GARDEVIK.Views.Alert.Create(this.Activity, GARDEVIK.Resource.String.UserRegisterCaption, GARDEVIK.Resource.String.UserRegisterFaultyPassword).NeutralButton(Resource.String.OkCaption).Show();
+				GARDEVIK.Alert.Create(this.Activity, GARDEVIK.Resource.String.UserRegisterCaption, GARDEVIK.Resource.String.UserRegisterFaultyPassword).NeutralButton(Resource.String.OkCaption).Show();
 			}
 			else if (!cbTermsAndConditions.Checked) {
-				GARDEVIK.Views.Alert.Create(this.Activity, GARDEVIK.Resource.String.UserRegisterCaption, GARDEVIK.Resource.String.UserRegisterFaultyAgreement).NeutralButton(Resource.String.OkCaption).Show();
+				GARDEVIK.Alert.Create(this.Activity, GARDEVIK.Resource.String.UserRegisterCaption, GARDEVIK.Resource.String.UserRegisterFaultyAgreement).NeutralButton(Resource.String.OkCaption).Show();
 			}
 			else {
 				// Fields are copied into the user only once every check passes.
@@ -110,21 +110,21 @@ namespace GARDEVIK.Fragments {
 		}
 		
 		private void Register() {
-			GARDEVIK.Views.Hud.ShowPleaseWait(this.Activity);
+			GARDEVIK.Hud.ShowPleaseWait(this.Activity);
 			
 			GARDEVIK.MyData.User newUser = this.user;
 			
 			newUser.RegisterAsync().ContinueWith((t) => {
-				GARDEVIK.Views.Hud.Hide(this.Activity);
+				GARDEVIK.Hud.Hide(this.Activity);
 				
 				if(t.Result.Success) {
-					GARDEVIK.Views.Alert.Create(this.Activity, GARDEVIK.Resource.String.UserRegisterCaption, GARDEVIK.Resource.String.UserRegisterSuccess).NeutralButton(Resource.String.OkCaption, delegate(object a, DialogClickEventArgs c) {
+					GARDEVIK.Alert.Create(this.Activity, GARDEVIK.Resource.String.UserRegisterCaption, GARDEVIK.Resource.String.UserRegisterSuccess).NeutralButton(Resource.String.OkCaption, delegate(object a, DialogClickEventArgs c) {
 						// Success returns to the login fragment.
 						activityRoutes.PopFragment("user_login");
 					}).SetCancelable(false).ShowInUIThread();
 				}
 				else {
-					GARDEVIK.Views.Alert.Create(this.Activity, this.Activity.GetString(GARDEVIK.Resource.String.UserRegisterCaption), (!string.IsNullOrWhiteSpace(t.Result.ErrorMessage)) ? t.Result.ErrorMessage : this.Activity.GetString(GARDEVIK.Resource.String.UserRegisterFail)).PositiveButton(GARDEVIK.Resource.String.RetryCaption, delegate(object a, DialogClickEventArgs c) {
+					GARDEVIK.Alert.Create(this.Activity, this.Activity.GetString(GARDEVIK.Resource.String.UserRegisterCaption), (!string.IsNullOrWhiteSpace(t.Result.ErrorMessage)) ? t.Result.ErrorMessage : this.Activity.GetString(GARDEVIK.Resource.String.UserRegisterFail)).PositiveButton(GARDEVIK.Resource.String.RetryCaption, delegate(object a, DialogClickEventArgs c) {
 						// Retry sends the same user data again without re-validating.
 						Register();
 					}).NegativeButton(GARDEVIK.Resource.String.AbortCaption).ShowInUIThread();

@@ -3,7 +3,6 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using GARDEVIK.ViewModels;
 
 namespace GARDEVIK.ListItems {
 

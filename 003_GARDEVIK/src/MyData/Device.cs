@@ -47,8 +47,6 @@ namespace GARDEVIK.MyData
 
             try
             {
-                GARDEVIK2.IndicatorRegisterPush.Show();
-
                 using (var request = new JsonRequest(System.Net.Http.HttpMethod.Post, "device"))
                 {
                     // Prepare Json request
@@ -86,14 +84,14 @@ namespace GARDEVIK.MyData
                         else
                         {
                             // Example: {"body":{},"$status":"REGISTER"}
-                            if (jbody.Value<string>("$statuscode").ParseJsonStatusCode() == JsonStatusCode.OK)
+                            if (jbody.Value<string>("$status").ParseServiceStatusCode() == ServiceStatusCode.OK)
                             {
                                 // Success - response: {"body":{},"$status":"OK"}
                                 Log.debug(TAG, "RegisterPushToken(): Response from webservice: OK");
                                 Device.IsRegisteredInCurrentSession = true;
                                 result.Success = true;
                             }
-                            else if (jbody.Value<string>("$statuscode").ParseJsonStatusCode() == JsonStatusCode.REGISTER)
+                            else if (jbody.Value<string>("$status").ParseServiceStatusCode() == ServiceStatusCode.Register)
                             {
                                 // Registration needed - response: {"body":{},"$status":"REGISTER"}
                                 Log.trace(TAG, "RegisterPushToken(): Response from webservice: REGISTER");
@@ -113,8 +111,6 @@ namespace GARDEVIK.MyData
                         }
                     } //End of request wsResult == WebService.Result.OK
                 } // Using request
-
-                GARDEVIK2.IndicatorRegisterPush.Hide();
 
             } catch (Exception ex) {
 				Log.exception (TAG, ex, "Exception: {0}", ex.Message);

@@ -73,7 +73,7 @@ namespace GARDEVIK.MyData
                         }
                         else {
                             // Example: '{ "$statuscode": 0, "$status": "OK" }'
-							var statusCode = jbody.Value<string>("$statuscode").ParseServiceStatusCode();
+							var statusCode = jbody.Value<string>("$status").ParseServiceStatusCode();
 							Log.debug (TAG, "Result JSON: $statusCode={0}", statusCode);
                             if (statusCode == ServiceStatusCode.OK)
                             {
@@ -85,7 +85,7 @@ namespace GARDEVIK.MyData
                             {
                                 Log.error(TAG, "Webservice returned status: \"ERROR\"");
                                 result.Success = false;
-                                result.ErrorMessage = string.Format("Error processing request: {0}", jbody["$errorMsg"]);
+                                result.ErrorMessage = string.Format("Error processing request: {0}", jbody["$errormsg"]);
                             }
                             else
                             {

@@ -254,6 +254,7 @@ namespace GARDEVIK.MyData
 
 			if (IsUpdating) {
                 log.Debug ("BeginUpdating() Update process already started");
+				return;
 			}
 			IsUpdating = true;
 

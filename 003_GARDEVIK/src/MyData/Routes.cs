@@ -635,7 +635,7 @@ namespace GARDEVIK.MyData
 						// 1. Save as route and main traject
 						Route newRoute = new Route ();
 						newRoute.Name = v1Route.Name;
-						newRoute.IsHomeWork = v1Route.Type == DalroDex.Settings.RouteTypes.WorkHome;
+						newRoute.IsHomeWork = v1Route.Type == DalroDex.Settings.RouteTypes.HomeToWork;
 
 						Traject newTraject = new Traject ();
 						newTraject.Name = v1Route.Name;

@@ -5,6 +5,7 @@ using System.Linq;
 using Newtonsoft.Json.Linq;
 using GARDEVIK.WebService;
 using System.Threading.Tasks;
+using System.Net.Http;
 
 namespace GARDEVIK.MyData
 {
@@ -17,6 +18,7 @@ namespace GARDEVIK.MyData
     {
         private const string TAG = "MyData.TrajectAlert";
         private Log log = new Log(TAG);
+        private const string URL_SETTINGS = "traject/alerts/settings";
 
         public TrajectAlert()
         {
@@ -29,7 +31,7 @@ namespace GARDEVIK.MyData
             EndTime = new DateTime(1970, 1, 1, 9, 0, 0);
         }
 
-        [Column("uid")]
+        [Column("uid"), PrimaryKey, MaxLength(32)]
         public string Uid { get; set; }
 
         [Column("traject_id")]
@@ -92,22 +94,16 @@ namespace GARDEVIK.MyData
         public async static Task<TrajectAlert> Load(Traject traject)
         {
             // Instantiate a WebService request
-            JsonRequest request = new JsonRequest()
+            using (JsonRequest request = new JsonRequest(HttpMethod.Post, URL_SETTINGS))
             {
-                Url = UrlManager.Instance.GetTrajectAlertUrlAsync(),
-                Data = new TrajectAlert() { Traject = traject }.CreateLoadJson()
-            };
+                request.SetData(new TrajectAlert() { Traject = traject }.CreateLoadJson());
 
-            // Send the request
-            JsonRequestResult result = await request.PerformAsync();
+                // Send the request
+                JsonRequestResult result = await request.SendAsync();
 
-            // Got it?
-            if (result.IsSuccess)
-            {
-                // Get the result data from the JsonResult
-                JToken json = result.ResultData.Value<JToken>("gardevik");
-
-                if (json != null)
+                // Got it?
+                JToken json = result.Json == null ? null : result.Json.Value<JToken>("gardevik");
+                if (json != null && json["result"] != null && json["result"].Value<string>("status").ParseServiceStatusCode() == ServiceStatusCode.OK)
                 {
                     // Instantiate a TrajectAlert
                     TrajectAlert alert = new TrajectAlert()
@@ -118,11 +114,12 @@ namespace GARDEVIK.MyData
                     // Parse the json into the TrajectAlert object
                     alert.ParseJson(json);
 
-                    // Success
-                    result.ResultData = null;
-
-                    // The parsed alert always gets a new Uid here, so each successful Load inserts
-                    // a fresh row instead of updating an existing one.
+                    // Reuse this traject's row, if any, instead of adding one more
+                    TrajectAlert stored = DB.Settings.Table<TrajectAlert>().Where(r => r.TrajectId == traject.Id).FirstOrDefault();
+                    if (stored != null)
+                    {
+                        alert.Uid = stored.Uid;
+                    }
                     alert.SaveDB();
 
                     // return the TrajectAlert
@@ -142,26 +139,18 @@ namespace GARDEVIK.MyData
         public async Task<TrajectResult> SaveAsync()
         {
             // Instantiate a WebService request
-            JsonRequest request = new JsonRequest()
+            using (JsonRequest request = new JsonRequest(HttpMethod.Post, URL_SETTINGS))
             {
-                Url = UrlManager.Instance.GetTrajectAlertUrlAsync(),
-                Data = CreateJson()
-            };
+                request.SetData(CreateJson());
 
-            // Send the request
-            JsonRequestResult result = await request.PerformAsync();
+                // Send the request
+                JsonRequestResult result = await request.SendAsync();
 
-            // Got it?
-            if (result.IsSuccess)
-            {
-                // Get the result data from the JsonResult
-                JToken json = result.ResultData.Value<JToken>("gardevik");
-
-                if (json != null)
+                // Got it?
+                JToken json = result.Json == null ? null : result.Json.Value<JToken>("gardevik");
+                JToken status = json == null ? null : json["result"];
+                if (status != null && status.Value<string>("status").ParseServiceStatusCode() == ServiceStatusCode.OK)
                 {
-                    // We don't need it anymore
-                    result.ResultData = null;
-
                     // Save it to the database
                     SaveDB();
 
@@ -171,14 +160,14 @@ namespace GARDEVIK.MyData
                         Success = true
                     };
                 }
-            }
 
-            // Nope
-            return new TrajectResult()
-            {
-                Success = false,
-                ErrorMessage = result.ErrorMessage
-            };
+                // Nope
+                return new TrajectResult()
+                {
+                    Success = false,
+                    ErrorMessage = status == null ? null : status.Value<string>("error_message")
+                };
+            }
         }
 
         #region Parse Json input
@@ -333,8 +322,8 @@ namespace GARDEVIK.MyData
                 return n.Equals(1);
             }
 
-            // Update TrajectAlert
-            int u = DB.Settings.Update(this);
+            // Update TrajectAlert, or write it again after the rows were cleared for a new profile
+            int u = DB.Settings.InsertOrReplace(this);
             return u.Equals(1);
         }
     }

@@ -114,7 +114,7 @@ namespace GARDEVIK.Views
             if (item.ToString() == "Kaart Details")
             {
                 var builder = new AlertDialog.Builder(this);
-                builder.SetMultiChoiceItems(new[] { "Files", "Wegwerkzaamheden", "Ongeval", "Overige" }, new[] { x.Application.MapShowFiles, x.Application.MapShowWerkzaamheden, x.Application.MapShowOngeval, x.Application.MapShowOther }, (sender, e) =>
+                builder.SetMultiChoiceItems(new[] { "Files", "Wegwerkzaamheden", "Ongeval", "Overige" }, new[] { ApplicationSettings.Application.MapShowFiles, ApplicationSettings.Application.MapShowWerkzaamheden, ApplicationSettings.Application.MapShowOngeval, ApplicationSettings.Application.MapShowOther }, (sender, e) =>
                 {
 
                 });

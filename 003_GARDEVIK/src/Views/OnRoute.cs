@@ -15,8 +15,6 @@ using Android.Support.V4.Content;
 using Android.Support.V4.View;
 using Android.Support.V4.Widget;
 
-using Settings.Droid;
-using AndHUD.Droid;
 
 using Android.Locations;
 using GARDEVIK.MyData;
@@ -189,7 +187,7 @@ namespace GARDEVIK.Views
 			log.Debug("OnBackPressed()");
 
 			// While a trip runs, back asks for confirmation and stops the trip instead of leaving.
-			if (onTrip.IsStarted)
+			if (onTrip != null && onTrip.IsStarted)
 			{
 				log.Debug("Stop button clicked");
 				
@@ -223,7 +221,7 @@ namespace GARDEVIK.Views
 				{
 					// Seeds the shared last location so consumers have a position before the first
 					// update arrives.
-					MyData.LocationListener.LastKnownLocation = new MyData.Location(loc.Latitude, loc.Longitude);
+					LocationListener.LastKnownLocation = new MyData.Location(loc.Latitude, loc.Longitude);
 				}
 
 				return true;
@@ -258,7 +256,7 @@ namespace GARDEVIK.Views
 					{
 						// Clears the shared location once the trip is cancelled so a stale
 						// position is not reused.
-						MyData.LocationListener.LastKnownLocation = null;
+						LocationListener.LastKnownLocation = null;
 						
 						SupportFragmentManager
 							.BeginTransaction()
@@ -346,9 +344,7 @@ namespace GARDEVIK.Views
 
 				if (foundIt)
 				{
-					// Start is called from the pool thread; it runs UI work only inside its
-					// continuation, but the HUD call inside it happens off the UI thread.
-					Start();
+					RunOnUiThread(Start);
 				}
 				else
 				{
@@ -382,7 +378,7 @@ namespace GARDEVIK.Views
 		public void OnLocationChanged(Android.Locations.Location location) {
 
 			log.Debug("Location changed: lat={0}, lng={1}", location.Latitude, location.Longitude);
-			MyData.LocationListener.LastKnownLocation = new MyData.Location(location.Latitude, location.Longitude);
+			LocationListener.LastKnownLocation = new MyData.Location(location.Latitude, location.Longitude);
 		}
 
 		public void OnProviderDisabled(string provider) {

@@ -58,10 +58,8 @@ namespace GARDEVIK.Views
             imgBtnTopRight.SetBackgroundDrawable(Resources.GetDrawable(Resource.Drawable.refresh));
             imgBtnTopLeft.SetBackgroundResource(Resource.Drawable.plus);
 
-            // The right image button (refresh icon) starts a new route and the left one (plus
-            // icon) reloads, matching the handlers as wired.
-            imgBtnTopRight.Click += (sender, e) => NewRoute();
-            imgBtnTopLeft.Click += (sender, e) => fragmentRoutes.ReloadRoutes(true);
+            imgBtnTopRight.Click += (sender, e) => fragmentRoutes.ReloadRoutes(true);
+            imgBtnTopLeft.Click += (sender, e) => NewRoute();
 
             // Subscribed before the first fragment is added so later back-stack changes keep the
             // top-bar buttons in sync.

@@ -8,7 +8,6 @@ using Android.OS;
 using Android.Graphics.Drawables;
 using Android.Graphics;
 
-using GARDEVIK.Ressources;
 
 using DisplayMetricsDensity = Android.Util.DisplayMetricsDensity;
 

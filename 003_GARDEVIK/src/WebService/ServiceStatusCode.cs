@@ -15,7 +15,10 @@ namespace GARDEVIK.WebService
         Error,
 
         [System.ComponentModel.Description("Unknown")]
-        Unknown
+        Unknown,
+
+        [System.ComponentModel.Description("REGISTER")]
+        Register
     }
 
     public static class ServiceStatusCodeExtension
@@ -31,6 +34,8 @@ namespace GARDEVIK.WebService
                     return ServiceStatusCode.OK;
                 case "ERROR":
                     return ServiceStatusCode.Error;
+                case "REGISTER":
+                    return ServiceStatusCode.Register;
             }
 
             return ServiceStatusCode.Unknown;

@@ -1,0 +1,7 @@
+namespace GARDEVIK.GoogleAPI
+{
+	public class GeoCodingResult
+	{
+		public bool IsSucceeded { get; set; }
+	}
+}
