@@ -16,7 +16,7 @@ namespace Android.Views
 
 namespace Android.App
 {
-	public enum Result { Canceled = 0, FirstUser = 1, Ok = -1 }
+	public enum Result { Ok = -1 }
 
 	public partial class Activity : ContextThemeWrapper
 	{
@@ -30,13 +30,12 @@ namespace Android.App
 
 		public Activity()
 		{
-			decor = new FrameLayout(this) { IdName = "content" };
+			decor = new FrameLayout(this);
 			decor.Owner = this;
 		}
 
 		public Intent Intent { get; set; }
 		public Activity Parent { get { return parent; } }
-		public bool IsFinishing { get { return finishing; } }
 		public Android.Content.PM.ScreenOrientation RequestedOrientation { get; set; }
 		public Window Window { get { return window ?? (window = new Window()); } }
 		public LayoutInflater LayoutInflater { get { return LayoutInflater.From(this); } }
@@ -57,12 +56,6 @@ namespace Android.App
 		{
 			decor.RemoveAllViews();
 			LayoutInflater.Inflate(layoutResID, decor, true);
-		}
-
-		public void SetContentView(View view)
-		{
-			decor.RemoveAllViews();
-			decor.AddView(view);
 		}
 
 		public void RunOnUiThread(Action action) { Device.Current.RunOnUiThread(action); }
@@ -113,6 +106,7 @@ namespace Android.App
 				{
 					case St.Resumed: state = St.Paused; Dispatch(2); OnPause(); break;
 					case St.Paused: case St.Started: state = St.Stopped; Dispatch(1); OnStop(); break;
+					case St.New: state = St.Destroyed; break;
 					default: state = St.Destroyed; Dispatch(-1); OnDestroy(); break;
 				}
 			}
@@ -120,8 +114,6 @@ namespace Android.App
 
 		/// <summary>Hands a lifecycle level on to what the activity holds (fragments, tab activities).</summary>
 		internal virtual void Dispatch(int level) { }
-
-		internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) { OnActivityResult(requestCode, resultCode, data); }
 
 		internal virtual IEnumerable<Activity> MenuOwners() { yield return this; }
 		internal virtual Activity BackTarget { get { return this; } }
@@ -187,10 +179,10 @@ namespace Android.App
 		public virtual void OnCreate() { }
 	}
 
-	public enum StartCommandResult { StickyCompatibility = 0, Sticky = 1, NotSticky = 2, RedeliverIntent = 3 }
+	public enum StartCommandResult { Sticky = 1 }
 
 	[Flags]
-	public enum StartCommandFlags { Redelivery = 1, Retry = 2 }
+	public enum StartCommandFlags { }
 
 	public partial class Service : ContextWrapper
 	{
@@ -205,7 +197,7 @@ namespace Android.App
 		public void StopSelf() { Device.Current.StopService(this); }
 	}
 
-	/// <summary>Handles each start on one worker thread, in order, then stops itself.</summary>
+	/// <summary>Handles each start on a worker thread, one after the other.</summary>
 	public abstract partial class IntentService : Service
 	{
 		Task worker = Task.CompletedTask;
@@ -223,14 +215,13 @@ namespace Android.App
 		protected abstract void OnHandleIntent(Intent intent);
 	}
 
-	public enum PopBackStackFlags { None = 0, Inclusive = 1 }
+	public enum PopBackStackFlags { Inclusive = 1 }
 
 	public partial class Dialog : Java.Lang.Object
 	{
-		internal readonly Context context;
 		internal bool cancelable = true;
 
-		public Dialog(Context context) { this.context = context; }
+		internal Dialog(Context context) { }
 
 		public bool IsShowing { get; private set; }
 
@@ -245,10 +236,13 @@ namespace Android.App
 
 		public void Hide() { Dismiss(); }
 
-		public void Dismiss()
+		internal void Dismiss()
 		{
-			IsShowing = false;
-			Device.Current.Dialogs.Remove(this);
+			Device.Current.RunOnUiThread(() =>
+			{
+				IsShowing = false;
+				Device.Current.Dialogs.Remove(this);
+			});
 		}
 
 		/// <summary>The dialog's lines on the screen printout.</summary>
@@ -267,7 +261,6 @@ namespace Android.App
 		internal readonly EventHandler<DialogClickEventArgs>[] handlers = new EventHandler<DialogClickEventArgs>[3];
 		internal string[] items;
 		internal bool[] checkedItems;
-		internal EventHandler<DialogClickEventArgs> itemHandler;
 		internal EventHandler<DialogMultiChoiceClickEventArgs> multiHandler;
 
 		internal AlertDialog(Context context) : base(context) { }
@@ -282,7 +275,7 @@ namespace Android.App
 			if (message != null)
 				yield return "  message: " + message.Replace("\n", "\n           ");
 			for (int i = 0; items != null && i < items.Length; i++)
-				yield return "  item " + i + (checkedItems != null ? (checkedItems[i] ? " [x] " : " [ ] ") : " ") + "\"" + items[i] + "\"";
+				yield return "  item " + i + (checkedItems[i] ? " [x] " : " [ ] ") + "\"" + items[i] + "\"";
 			for (int i = 0; i < 3; i++)
 				if (buttons[i] != null)
 					yield return "  button \"" + buttons[i] + "\" (" + buttonNames[i] + ")";
@@ -295,7 +288,7 @@ namespace Android.App
 				if (buttons[i] != null && string.Equals(buttons[i], text, StringComparison.OrdinalIgnoreCase))
 				{
 					Dismiss();
-					handlers[i]?.Invoke(this, new DialogClickEventArgs(-1 - i));
+					handlers[i]?.Invoke(this, new DialogClickEventArgs());
 					return true;
 				}
 			}
@@ -304,16 +297,8 @@ namespace Android.App
 				n = -1;
 			if (n < 0)
 				return false;
-			if (checkedItems != null)
-			{
-				checkedItems[n] = !checkedItems[n];
-				multiHandler?.Invoke(this, new DialogMultiChoiceClickEventArgs(n, checkedItems[n]));
-			}
-			else
-			{
-				Dismiss();
-				itemHandler?.Invoke(this, new DialogClickEventArgs(n));
-			}
+			checkedItems[n] = !checkedItems[n];
+			multiHandler?.Invoke(this, new DialogMultiChoiceClickEventArgs());
 			return true;
 		}
 
@@ -335,13 +320,6 @@ namespace Android.App
 			public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { return Button(1, text, handler); }
 			public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { return Button(2, text, handler); }
 
-			public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
-			{
-				d.items = items;
-				d.itemHandler = handler;
-				return this;
-			}
-
 			public Builder SetMultiChoiceItems(string[] items, bool[] checkedItems, EventHandler<DialogMultiChoiceClickEventArgs> handler)
 			{
 				d.items = items;
@@ -350,10 +328,12 @@ namespace Android.App
 				return this;
 			}
 
+			/// <summary>Each Show makes and shows a new dialog.</summary>
 			public AlertDialog Show()
 			{
-				d.Show();
-				return d;
+				var dialog = (AlertDialog)d.MemberwiseClone();
+				dialog.Show();
+				return dialog;
 			}
 		}
 	}
@@ -369,7 +349,6 @@ namespace Android.App
 	{
 		internal string Title, Text, BigText, Sound;
 		internal int Defaults, Icon;
-		internal bool AutoCancel;
 		internal PendingIntent ContentIntent;
 
 		internal Notification Copy() { return (Notification)MemberwiseClone(); }
@@ -377,6 +356,8 @@ namespace Android.App
 		public override string ToString()
 		{
 			var parts = new List<string>();
+			if (Icon != 0)
+				parts.Add("icon " + Device.Current.NameOf("Drawable", Icon));
 			if (BigText != null && BigText != Text)
 				parts.Add("big text \"" + BigText + "\"");
 			if (Sound != null)
@@ -392,7 +373,7 @@ namespace Android.App
 	}
 
 	[Flags]
-	public enum NotificationDefaults { Sound = 1, Vibrate = 2, Lights = 4, All = -1 }
+	public enum NotificationDefaults { Sound = 1, Vibrate = 2 }
 
 	public partial class NotificationManager : Java.Lang.Object
 	{
@@ -402,7 +383,7 @@ namespace Android.App
 	}
 
 	[Flags]
-	public enum PendingIntentFlags { OneShot = 1073741824, NoCreate = 536870912, CancelCurrent = 268435456, UpdateCurrent = 134217728 }
+	public enum PendingIntentFlags { }
 
 	public sealed partial class PendingIntent : Java.Lang.Object
 	{
@@ -434,8 +415,7 @@ namespace Android.App
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed partial class IntentFilterAttribute : Attribute
 	{
-		public IntentFilterAttribute(string[] actions) { Actions = actions; }
-		public string[] Actions { get; private set; }
+		public IntentFilterAttribute(string[] actions) { }
 		public string[] Categories { get; set; }
 	}
 }

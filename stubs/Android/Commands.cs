@@ -88,11 +88,15 @@ namespace Android.App
 							break;
 						case "gps":
 							if (arg == "off")
-								Android.Locations.LocationManager.ClearFix();
-							else if (w.Count >= 3)
-								Android.Locations.LocationManager.SetFix(Number(w[1]), Number(w[2]), w.Count > 3 ? (float)Number(w[3]) : 10f);
-							else
+							{
+								Guard(Android.Locations.LocationManager.ClearFix);
+								break;
+							}
+							if (w.Count < 3)
 								throw new CommandException("usage: gps LAT LNG [ACCURACY] | gps off");
+							double lat = Number(w[1]), lng = Number(w[2]);
+							float accuracy = w.Count > 3 ? (float)Number(w[3]) : 10f;
+							Guard(() => Android.Locations.LocationManager.SetFix(lat, lng, accuracy));
 							break;
 						case "push":
 							var extras = new Dictionary<string, string>();
@@ -103,14 +107,14 @@ namespace Android.App
 									throw new CommandException("usage: push key=value...");
 								extras[kv.Substring(0, eq)] = kv.Substring(eq + 1);
 							}
-							Gcm.Client.GcmClient.Deliver(Application, extras);
+							Guard(() => Gcm.Client.GcmClient.Deliver(Application, extras));
 							break;
 						default:
-							OnUi(() =>
+							OnUi(() => Guard(() =>
 							{
-								try { Guard(() => Command(cmd, w)); }
+								try { Command(cmd, w); }
 								catch (CommandException e) { Print(e.Message); }
-							});
+							}));
 							break;
 					}
 				}
@@ -269,13 +273,28 @@ namespace Android.App
 			if (top == null)
 				throw new CommandException("no activity is shown");
 			LayoutLists(top.decor);
+			int at = key.LastIndexOf('@'), n = 0;
+			if (at > 0 && int.TryParse(key.Substring(at + 1), out n))
+				key = key.Substring(0, at);
 			var views = Shown(top.decor).ToList();
-			var v = views.FirstOrDefault(x => IdName(x) == key)
-				?? views.FirstOrDefault(x => x is TextView && ((TextView)x).Text == key)
-				?? views.FirstOrDefault(x => x is TextView && string.Equals(((TextView)x).Text.Trim(), key.Trim(), StringComparison.OrdinalIgnoreCase));
-			if (v == null)
-				throw new CommandException("no view " + key + " on the screen");
-			return v;
+			var found = views.Where(x => IdName(x) == key).ToList();
+			if (found.Count == 0)
+				found = views.Where(x => string.Equals(IdName(x), key, StringComparison.OrdinalIgnoreCase)).ToList();
+			if (found.Count == 0)
+				found = views.Where(x => x is TextView && string.Equals(((TextView)x).Text.Trim(), key.Trim(), StringComparison.OrdinalIgnoreCase))
+					.OrderBy(x => Reacts(x) ? 0 : 1).ToList();
+			if (n >= found.Count)
+				throw new CommandException("no view " + key + (n > 0 ? "@" + n : "") + " on the screen");
+			return found[n];
+		}
+
+		/// <summary>Whether a tap on the view reaches a handler (its own, a parent's or its list's).</summary>
+		static bool Reacts(View v)
+		{
+			for (View x = v; x != null; x = x.parent)
+				if (x.HasClick || x.parent is AbsListView)
+					return true;
+			return false;
 		}
 
 		static void LayoutLists(View v)
@@ -291,7 +310,7 @@ namespace Android.App
 					LayoutLists(c);
 		}
 
-		/// <summary>A finger on the view: the first of it and its parents that takes clicks gets it; in a list row, the list's item click.</summary>
+		/// <summary>A finger on the view: the first of it and its parents that takes clicks gets it; in a list row, the list's item (long) click.</summary>
 		void Tap(View v, bool longTap)
 		{
 			for (View x = v; x != null; x = x.parent)
@@ -302,14 +321,11 @@ namespace Android.App
 					return;
 				}
 				var list = x.parent as AbsListView;
-				if (longTap ? x.HasLongClick : x.HasClick || (list == null && (x.Clickable || x is EditText)))
+				if (!longTap && (x.HasClick || (list == null && (x.Clickable || x is EditText))))
 				{
 					if (x is EditText)
 						x.RequestFocus();
-					if (longTap)
-						x.PerformLongClick();
-					else
-						x.PerformClick();
+					x.PerformClick();
 					return;
 				}
 				if (list != null)

@@ -38,7 +38,7 @@ namespace Android.Content
 
 	public partial class ContextWrapper : Context { }
 
-	public enum FileCreationMode { Private = 0, WorldReadable = 1, WorldWriteable = 2, Append = 32768 }
+	public enum FileCreationMode { Private = 0 }
 
 	public partial class Intent : Java.Lang.Object
 	{
@@ -51,7 +51,7 @@ namespace Android.Content
 		public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
 
 		public string Action { get; set; }
-		public Android.Net.Uri Data { get; set; }
+		internal Android.Net.Uri Data { get; set; }
 		/// <summary>The class the intent names (an activity or a service of the app).</summary>
 		internal Type Component { get; set; }
 		public Bundle Extras { get { return extras == null ? null : new Bundle(extras); } }
@@ -88,11 +88,8 @@ namespace Android.Content
 
 	public partial interface ISharedPreferences
 	{
-		bool Contains(string key);
 		string GetString(string key, string defValue);
 		int GetInt(string key, int defValue);
-		long GetLong(string key, long defValue);
-		float GetFloat(string key, float defValue);
 		bool GetBoolean(string key, bool defValue);
 		ISharedPreferencesEditor Edit();
 	}
@@ -101,13 +98,8 @@ namespace Android.Content
 	{
 		ISharedPreferencesEditor PutString(string key, string value);
 		ISharedPreferencesEditor PutInt(string key, int value);
-		ISharedPreferencesEditor PutLong(string key, long value);
-		ISharedPreferencesEditor PutFloat(string key, float value);
 		ISharedPreferencesEditor PutBoolean(string key, bool value);
-		ISharedPreferencesEditor Remove(string key);
-		ISharedPreferencesEditor Clear();
 		bool Commit();
-		void Apply();
 	}
 
 	/// <summary>One preferences file, shared_prefs/NAME.xml in the data folder, in Android's own format.</summary>
@@ -129,8 +121,6 @@ namespace Android.Content
 				{
 					case "string": map[key] = e.Value; break;
 					case "int": map[key] = int.Parse(v, CultureInfo.InvariantCulture); break;
-					case "long": map[key] = long.Parse(v, CultureInfo.InvariantCulture); break;
-					case "float": map[key] = float.Parse(v, CultureInfo.InvariantCulture); break;
 					case "boolean": map[key] = v == "true"; break;
 				}
 			}
@@ -145,20 +135,15 @@ namespace Android.Content
 			}
 		}
 
-		public bool Contains(string key) { lock (map) return map.ContainsKey(key); }
 		public string GetString(string key, string defValue) { return Get(key, defValue); }
 		public int GetInt(string key, int defValue) { return Get(key, defValue); }
-		public long GetLong(string key, long defValue) { return Get(key, defValue); }
-		public float GetFloat(string key, float defValue) { return Get(key, defValue); }
 		public bool GetBoolean(string key, bool defValue) { return Get(key, defValue); }
 		public ISharedPreferencesEditor Edit() { return new Editor(this); }
 
-		void Save(Dictionary<string, object> changes, bool clear)
+		void Save(Dictionary<string, object> changes)
 		{
 			lock (map)
 			{
-				if (clear)
-					map.Clear();
 				foreach (var kv in changes)
 				{
 					if (kv.Value == null)
@@ -169,7 +154,7 @@ namespace Android.Content
 				var root = new XElement("map");
 				foreach (var kv in map)
 				{
-					string type = kv.Value is string ? "string" : kv.Value is bool ? "boolean" : kv.Value is int ? "int" : kv.Value is long ? "long" : "float";
+					string type = kv.Value is string ? "string" : kv.Value is bool ? "boolean" : "int";
 					var e = new XElement(type, new XAttribute("name", kv.Key));
 					if (kv.Value is string)
 						e.Value = (string)kv.Value;
@@ -186,19 +171,13 @@ namespace Android.Content
 		{
 			readonly SharedPreferences prefs;
 			readonly Dictionary<string, object> changes = new Dictionary<string, object>();
-			bool clear;
 
 			public Editor(SharedPreferences prefs) { this.prefs = prefs; }
 			ISharedPreferencesEditor Put(string key, object value) { changes[key] = value; return this; }
 			public ISharedPreferencesEditor PutString(string key, string value) { return Put(key, value); }
 			public ISharedPreferencesEditor PutInt(string key, int value) { return Put(key, value); }
-			public ISharedPreferencesEditor PutLong(string key, long value) { return Put(key, value); }
-			public ISharedPreferencesEditor PutFloat(string key, float value) { return Put(key, value); }
 			public ISharedPreferencesEditor PutBoolean(string key, bool value) { return Put(key, value); }
-			public ISharedPreferencesEditor Remove(string key) { return Put(key, null); }
-			public ISharedPreferencesEditor Clear() { clear = true; return this; }
-			public bool Commit() { prefs.Save(changes, clear); return true; }
-			public void Apply() { Commit(); }
+			public bool Commit() { prefs.Save(changes); return true; }
 		}
 	}
 
@@ -215,31 +194,27 @@ namespace Android.Content
 
 	public partial class DialogClickEventArgs : EventArgs
 	{
-		public DialogClickEventArgs(int which) { Which = which; }
-		public int Which { get; private set; }
+		internal DialogClickEventArgs() { }
 	}
 
 	public partial class DialogMultiChoiceClickEventArgs : EventArgs
 	{
-		public DialogMultiChoiceClickEventArgs(int which, bool isChecked) { Which = which; IsChecked = isChecked; }
-		public int Which { get; private set; }
-		public bool IsChecked { get; private set; }
+		internal DialogMultiChoiceClickEventArgs() { }
 	}
 }
 
 namespace Android.Content.PM
 {
 	[Flags]
-	public enum PackageInfoFlags { Activities = 1, MetaData = 128 }
+	public enum PackageInfoFlags { }
 
-	public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
+	public enum ScreenOrientation { Portrait = 1 }
 
 	[Flags]
-	public enum ConfigChanges { Keyboard = 16, KeyboardHidden = 32, Orientation = 128, ScreenSize = 1024 }
+	public enum ConfigChanges { Orientation = 128, ScreenSize = 1024 }
 
 	public partial class PackageInfo : Java.Lang.Object
 	{
-		public string PackageName { get; internal set; }
 		public int VersionCode { get; internal set; }
 		public string VersionName { get; internal set; }
 	}
@@ -254,7 +229,7 @@ namespace Android.Content.PM
 			var d = Device.Current;
 			if (packageName != d.Package)
 				throw new InvalidOperationException("PackageManager$NameNotFoundException: " + packageName);
-			return new PackageInfo { PackageName = d.Package, VersionCode = d.VersionCode, VersionName = d.VersionName };
+			return new PackageInfo { VersionCode = d.VersionCode, VersionName = d.VersionName };
 		}
 	}
 }
@@ -287,12 +262,14 @@ namespace Android.Content.Res
 			}
 		}
 
-		/// <summary>Android's string escapes: quotes, \n, \t, \', \".</summary>
+		/// <summary>Android's string rules: white space runs collapse unless quoted; escapes \n, \t, \', \".</summary>
 		static string Unescape(string s)
 		{
 			s = s.Trim();
 			if (s.Length > 1 && s[0] == '"' && s[s.Length - 1] == '"')
 				s = s.Substring(1, s.Length - 2);
+			else
+				s = System.Text.RegularExpressions.Regex.Replace(s, "\\s+", " ");
 			var sb = new System.Text.StringBuilder();
 			for (int i = 0; i < s.Length; i++)
 			{

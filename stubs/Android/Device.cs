@@ -61,6 +61,7 @@ namespace Android.App
 			DataDir = Path.GetFullPath(dataDir);
 			Directory.CreateDirectory(DataDir);
 			Environment.SetEnvironmentVariable("HOME", DataDir);
+			Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", DataDir);
 			resourceType = AppTypes.Where(t => t.Name == "Resource" && t.GetNestedType("Layout") != null)
 				.OrderBy(t => t.Namespace == app.GetName().Name ? 0 : 1).FirstOrDefault();
 			Resources = new Android.Content.Res.Resources(this, Path.Combine(appDir, "Resources", "values"));
@@ -81,6 +82,8 @@ namespace Android.App
 		{
 			if (Current != null)
 				Current.Quit();
+			int baseline = BusyWorkers();
+			HttpWatch.Start();
 			var d = new Device(app, dataDir);
 			Current = d;
 			d.ui.Start();
@@ -94,7 +97,7 @@ namespace Android.App
 					throw new InvalidOperationException("the app has no [Activity(MainLauncher = true)]");
 				d.StartActivity(d.Application, new Intent(d.Application, main));
 			});
-			d.Settle(0);
+			d.Settle(baseline);
 			return d;
 		}
 
@@ -170,6 +173,37 @@ namespace Android.App
 			}
 		}
 
+		/// <summary>Counts the app's HTTP requests in flight (HttpClient's diagnostic events), so a command waits for their answers.</summary>
+		class HttpWatch : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+		{
+			internal static int InFlight;
+			static bool started;
+
+			internal static void Start()
+			{
+				if (!started)
+					DiagnosticListener.AllListeners.Subscribe(new HttpWatch());
+				started = true;
+			}
+
+			public void OnNext(DiagnosticListener l)
+			{
+				if (l.Name == "HttpHandlerDiagnosticListener")
+					l.Subscribe(this, name => name.StartsWith("System.Net.Http.HttpRequestOut"));
+			}
+
+			public void OnNext(KeyValuePair<string, object> e)
+			{
+				if (e.Key.EndsWith(".Start"))
+					Interlocked.Increment(ref InFlight);
+				else if (e.Key.EndsWith(".Stop"))
+					Interlocked.Decrement(ref InFlight);
+			}
+
+			public void OnCompleted() { }
+			public void OnError(Exception error) { }
+		}
+
 		static int BusyWorkers()
 		{
 			int max, avail, io;
@@ -188,7 +222,8 @@ namespace Android.App
 				long t = sw.ElapsedMilliseconds;
 				bool idle = Interlocked.Read(ref posted) == Interlocked.Read(ref done)
 					&& (AsyncOps <= 0 || t > 6000)
-					&& (BusyWorkers() <= baseline || t > 3000)
+					&& (HttpWatch.InFlight <= 0 || t > 10000)
+					&& (BusyWorkers() <= baseline || t > 2000)
 					&& ThreadPool.PendingWorkItemCount == 0;
 				if (!idle)
 					quietSince = t;
@@ -203,11 +238,12 @@ namespace Android.App
 		{
 			var ev = new ManualResetEventSlim();
 			Post(() => { try { action(); } finally { ev.Set(); } });
-			ev.Wait();
+			if (!ev.Wait(30000))
+				Print("(the app is not responding: its UI thread is blocked)");
 		}
 
 		/// <summary>Adds a line to what the current command prints.</summary>
-		public void Print(string line)
+		internal void Print(string line)
 		{
 			lock (output)
 				output.Append(line).Append('\n');
@@ -511,7 +547,7 @@ namespace Android.App
 		// ---- what the screen shows besides views ----
 
 		/// <summary>The HUD (AndHUD) over the screen.</summary>
-		public class Hud
+		internal class Hud
 		{
 			public string Status;
 			public int Progress;

@@ -10,7 +10,6 @@ namespace Java.Lang
 	public partial class Object : IDisposable
 	{
 		public Object() { }
-		public Object(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) { }
 		public void Dispose() { Dispose(true); }
 		protected virtual void Dispose(bool disposing) { }
 	}
@@ -18,7 +17,7 @@ namespace Java.Lang
 
 namespace Android.Runtime
 {
-	public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, TransferGlobalRef = 2 }
+	public enum JniHandleOwnership { DoNotTransfer = 0 }
 
 	public static partial class ResourceIdManager
 	{
@@ -27,11 +26,11 @@ namespace Android.Runtime
 		/// <summary>Calls UpdateIdValues of the app's generated Resource class (found by reflection), once.</summary>
 		public static void UpdateIdValues()
 		{
-			if (done)
+			Type r = Android.App.Device.ResourceType;
+			if (done || r == null)
 				return;
 			done = true;
-			Type r = Android.App.Device.ResourceType;
-			MethodInfo m = r == null ? null : r.GetMethod("UpdateIdValues", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
+			MethodInfo m = r.GetMethod("UpdateIdValues", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
 			if (m != null)
 				m.Invoke(null, null);
 		}
@@ -61,7 +60,6 @@ namespace Android.OS
 
 		public ICollection<string> KeySet() { return new List<string>(Values.Keys); }
 
-		public void PutString(string key, string value) { Values[key] = value; }
 		public string GetString(string key) { object v; return Values.TryGetValue(key, out v) ? v as string : null; }
 
 		/// <summary>A .NET value seen as a Java object (ToString gives the value).</summary>
@@ -73,7 +71,7 @@ namespace Android.OS
 		}
 	}
 
-	public enum BuildVersionCodes { Base = 1, Froyo = 8, Honeycomb = 11, IceCreamSandwich = 14, JellyBean = 16, Kitkat = 19, Lollipop = 21 }
+	public enum BuildVersionCodes { Honeycomb = 11, Lollipop = 21 }
 
 	public static partial class Build
 	{
@@ -88,7 +86,7 @@ namespace Android.OS
 	}
 
 	[Flags]
-	public enum WakeLockFlags { Partial = 1, ScreenDim = 6, ScreenBright = 10, Full = 26 }
+	public enum WakeLockFlags { ScreenBright = 10 }
 
 	public partial class PowerManager : Java.Lang.Object
 	{
@@ -113,25 +111,11 @@ namespace Android.OS
 		}
 	}
 
-	public partial class Looper : Java.Lang.Object
-	{
-		static readonly Looper main = new Looper();
-		public static Looper MainLooper { get { return main; } }
-	}
-
-	/// <summary>Posts to the device's UI thread (the only looper).</summary>
-	public partial class Handler : Java.Lang.Object
-	{
-		public Handler() { }
-		public Handler(Looper looper) { }
-		public bool Post(Action action) { Android.App.Device.Current.Post(action); return true; }
-		public bool PostDelayed(Action action, long delayMillis) { Android.App.Device.Current.PostDelayed(action, delayMillis); return true; }
-	}
 }
 
 namespace Android.Util
 {
-	public enum DisplayMetricsDensity { Low = 120, Medium = 160, Tv = 213, High = 240, Xhigh = 320, Xxhigh = 480 }
+	public enum DisplayMetricsDensity { Low = 120, Medium = 160, High = 240, Xhigh = 320 }
 
 	public partial class DisplayMetrics : Java.Lang.Object
 	{
@@ -169,11 +153,7 @@ namespace Android.Text
 {
 	public partial class TextChangedEventArgs : EventArgs
 	{
-		public TextChangedEventArgs(string text, int start, int before, int after) { Text = text; Start = start; BeforeCount = before; AfterCount = after; }
-		public string Text { get; private set; }
-		public int Start { get; private set; }
-		public int BeforeCount { get; private set; }
-		public int AfterCount { get; private set; }
+		internal TextChangedEventArgs() { }
 	}
 }
 
@@ -191,10 +171,9 @@ namespace Android.Graphics
 
 	public sealed partial class Bitmap : Java.Lang.Object
 	{
-		internal Bitmap(int width, int height) { Width = width; Height = height; }
-		public int Width { get; private set; }
-		public int Height { get; private set; }
-		public override string ToString() { return "bitmap " + Width + "x" + Height; }
+		readonly int width, height;
+		internal Bitmap(int width, int height) { this.width = width; this.height = height; }
+		public override string ToString() { return "bitmap " + width + "x" + height; }
 	}
 
 	public partial class BitmapFactory : Java.Lang.Object
@@ -234,9 +213,9 @@ namespace Android.Graphics.Drawables
 
 	public partial class ColorDrawable : Drawable
 	{
-		public ColorDrawable(Color color) { Color = color; }
-		public Color Color { get; private set; }
-		public override string ToString() { return Color.ToString(); }
+		readonly Color color;
+		public ColorDrawable(Color color) { this.color = color; }
+		public override string ToString() { return color.ToString(); }
 	}
 
 	/// <summary>A drawable resource, known by its name.</summary>

@@ -18,15 +18,13 @@ namespace Android.Support.V4.App
 		internal FragmentManager manager;
 		FragmentActivity activity;
 		View view;
+		Dictionary<int, object> savedViewState;
 
 		public Fragment() { }
 
 		public FragmentActivity Activity { get { return activity; } }
 		public FragmentManager FragmentManager { get { return manager; } }
-		public string Tag { get { return tag; } }
-		public int Id { get { return containerId; } }
 		public bool IsInLayout { get { return false; } }
-		public bool IsAdded { get { return activity != null && manager.added.Contains(this); } }
 		public View View { get { return view; } }
 
 		FragmentActivity Attached
@@ -87,6 +85,9 @@ namespace Android.Support.V4.App
 							OnViewCreated(view, null);
 						}
 						OnActivityCreated(null);
+						if (view != null && savedViewState != null)
+							RestoreState(view, savedViewState);
+						savedViewState = null;
 						break;
 					case 2: level = 3; OnStart(); break;
 					default: level = 4; OnResume(); break;
@@ -100,6 +101,8 @@ namespace Android.Support.V4.App
 					case 3: level = 2; OnStop(); break;
 					case 2:
 						level = 1;
+						if (view != null)
+							SaveState(view, savedViewState = new Dictionary<int, object>());
 						OnDestroyView();
 						if (view != null && view.parent != null)
 							view.parent.RemoveView(view);
@@ -113,6 +116,33 @@ namespace Android.Support.V4.App
 						break;
 				}
 			}
+		}
+
+		/// <summary>Android keeps the text of edit fields and the checks of check boxes that have an id while a fragment's view is gone.</summary>
+		static void SaveState(View v, Dictionary<int, object> state)
+		{
+			if (v.Id != 0 && v is Android.Widget.EditText)
+				state[v.Id] = ((Android.Widget.EditText)v).Text;
+			else if (v.Id != 0 && v is Android.Widget.CompoundButton)
+				state[v.Id] = ((Android.Widget.CompoundButton)v).Checked;
+			if (v is ViewGroup && !(v is Android.Widget.AdapterView))
+				foreach (var c in ((ViewGroup)v).children)
+					SaveState(c, state);
+		}
+
+		static void RestoreState(View v, Dictionary<int, object> state)
+		{
+			object o;
+			if (v.Id != 0 && state.TryGetValue(v.Id, out o))
+			{
+				if (v is Android.Widget.EditText && o is string)
+					((Android.Widget.EditText)v).Text = (string)o;
+				else if (v is Android.Widget.CompoundButton && o is bool)
+					((Android.Widget.CompoundButton)v).Checked = (bool)o;
+			}
+			if (v is ViewGroup && !(v is Android.Widget.AdapterView))
+				foreach (var c in ((ViewGroup)v).children.ToList())
+					RestoreState(c, state);
 		}
 	}
 
@@ -357,7 +387,7 @@ namespace Android.Support.V4.App
 			public Builder SetContentTitle(string title) { n.Title = title; return this; }
 			public Builder SetContentText(string text) { n.Text = text; return this; }
 			public Builder SetSmallIcon(int icon) { n.Icon = icon; return this; }
-			public Builder SetAutoCancel(bool autoCancel) { n.AutoCancel = autoCancel; return this; }
+			public Builder SetAutoCancel(bool autoCancel) { return this; }
 			public Builder SetContentIntent(PendingIntent intent) { n.ContentIntent = intent; return this; }
 			public Builder SetDefaults(int defaults) { n.Defaults = defaults; return this; }
 			public Builder SetSound(Android.Net.Uri sound) { n.Sound = sound == null ? null : sound.ToString(); return this; }

@@ -14,21 +14,20 @@ namespace Android.Views
 	public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 
 	[Flags]
-	public enum SoftInput { StateUnspecified = 0, StateHidden = 2, StateAlwaysHidden = 3, AdjustResize = 16, AdjustPan = 32, AdjustNothing = 48 }
+	public enum SoftInput { AdjustResize = 16, AdjustNothing = 48 }
 
-	public enum Keycode { Back = 4, Enter = 66, Menu = 82 }
+	public enum Keycode { Back = 4, Enter = 66 }
 
 	public enum KeyEventActions { Down = 0, Up = 1 }
 
 	public partial class KeyEvent : Java.Lang.Object
 	{
-		public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; }
+		internal KeyEvent(KeyEventActions action) { Action = action; }
 		public KeyEventActions Action { get; private set; }
-		public Keycode KeyCode { get; private set; }
 	}
 
 	[Flags]
-	public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3 }
+	public enum MotionEventActions { Move = 2 }
 
 	public sealed partial class MotionEvent : Java.Lang.Object
 	{
@@ -47,13 +46,13 @@ namespace Android.Views
 		public View(Context context) { Context = context; }
 
 		public Context Context { get; private set; }
-		public int Id { get; set; }
+		internal int Id;
 		public bool Focusable { get; set; }
 		public bool Clickable { get; set; }
 		public bool DuplicateParentStateEnabled { get; set; }
 		public ViewGroup.LayoutParams LayoutParameters { get; set; }
 		public Android.Content.Res.Resources Resources { get { return Context.Resources; } }
-		public bool IsFocused { get { return Device.Current.Focus == this; } }
+		internal bool IsFocused { get { return Device.Current.Focus == this; } }
 
 		public ViewStates Visibility
 		{
@@ -71,7 +70,6 @@ namespace Android.Views
 		public Android.OS.IBinder WindowToken { get { return Window != null ? Device.Current.WindowToken : null; } }
 
 		public event EventHandler Click;
-		public event EventHandler<LongClickEventArgs> LongClick;
 		public event EventHandler<KeyEventArgs> KeyPress;
 
 		/// <summary>Android refuses changes to a shown view from another thread than the UI thread.</summary>
@@ -82,10 +80,9 @@ namespace Android.Views
 		}
 
 		internal bool HasClick { get { return Click != null; } }
-		internal bool HasLongClick { get { return LongClick != null; } }
 		internal bool HasKeyPress { get { return KeyPress != null; } }
 
-		public virtual bool PerformClick()
+		internal virtual bool PerformClick()
 		{
 			if (Click == null)
 				return false;
@@ -93,20 +90,11 @@ namespace Android.Views
 			return true;
 		}
 
-		public bool PerformLongClick()
-		{
-			if (LongClick == null)
-				return false;
-			var e = new LongClickEventArgs(true);
-			LongClick(this, e);
-			return e.Handled;
-		}
-
 		internal bool DispatchKey(KeyEventActions action, Keycode code)
 		{
 			if (KeyPress == null)
 				return false;
-			var e = new KeyEventArgs(true, code, new KeyEvent(action, code));
+			var e = new KeyEventArgs(true, code, new KeyEvent(action));
 			KeyPress(this, e);
 			return e.Handled;
 		}
@@ -154,7 +142,7 @@ namespace Android.Views
 		}
 
 		/// <summary>Visible itself and all its parents, and in a window.</summary>
-		public bool IsShown
+		internal bool IsShown
 		{
 			get
 			{
@@ -179,15 +167,9 @@ namespace Android.Views
 			return string.Join(" ", s);
 		}
 
-		public partial class LongClickEventArgs : EventArgs
-		{
-			public LongClickEventArgs(bool handled) { Handled = handled; }
-			public bool Handled { get; set; }
-		}
-
 		public partial class KeyEventArgs : EventArgs
 		{
-			public KeyEventArgs(bool handled, Keycode keyCode, KeyEvent e) { Handled = handled; KeyCode = keyCode; Event = e; }
+			internal KeyEventArgs(bool handled, Keycode keyCode, KeyEvent e) { Handled = handled; KeyCode = keyCode; Event = e; }
 			public bool Handled { get; set; }
 			public Keycode KeyCode { get; private set; }
 			public KeyEvent Event { get; private set; }
@@ -205,18 +187,13 @@ namespace Android.Views
 
 		protected ViewGroup(Context context) : base(context) { }
 
-		public int ChildCount { get { return children.Count; } }
-		public View GetChildAt(int index) { return index >= 0 && index < children.Count ? children[index] : null; }
-
-		public void AddView(View child) { AddView(child, -1); }
-
-		public void AddView(View child, int index)
+		public void AddView(View child)
 		{
 			Check();
 			if (child.parent != null)
 				throw new InvalidOperationException("IllegalStateException: The specified child already has a parent. You must call removeView() on the child's parent first.");
 			child.parent = this;
-			children.Insert(index < 0 ? children.Count : index, child);
+			children.Add(child);
 		}
 
 		public void RemoveView(View view)
@@ -230,7 +207,7 @@ namespace Android.Views
 			}
 		}
 
-		public void RemoveAllViews()
+		internal void RemoveAllViews()
 		{
 			foreach (var c in children.ToArray())
 				RemoveView(c);
@@ -254,19 +231,14 @@ namespace Android.Views
 
 		public partial class LayoutParams : Java.Lang.Object
 		{
-			public const int MatchParent = -1;
-			public const int WrapContent = -2;
-			public LayoutParams(int width, int height) { Width = width; Height = height; }
-			public int Width { get; set; }
-			public int Height { get; set; }
+			internal readonly int Width, Height;
+			internal LayoutParams(int width, int height) { Width = width; Height = height; }
 		}
 
 		public partial class MarginLayoutParams : LayoutParams
 		{
-			public MarginLayoutParams(int width, int height) : base(width, height) { }
-			public int LeftMargin { get; set; }
+			internal MarginLayoutParams(int width, int height) : base(width, height) { }
 			public int TopMargin { get; set; }
-			public int RightMargin { get; set; }
 			public int BottomMargin { get; set; }
 		}
 	}
@@ -350,9 +322,9 @@ namespace Android.Views
 		static int Size(string s)
 		{
 			if (s == null || s == "wrap_content")
-				return ViewGroup.LayoutParams.WrapContent;
+				return -2;
 			if (s == "match_parent" || s == "fill_parent")
-				return ViewGroup.LayoutParams.MatchParent;
+				return -1;
 			string n = new string(s.TakeWhile(c => char.IsDigit(c) || c == '.' || c == '-').ToArray());
 			float f;
 			float.TryParse(n, NumberStyles.Float, CultureInfo.InvariantCulture, out f);
@@ -374,9 +346,7 @@ namespace Android.Views
 			if (mp != null)
 			{
 				int m = Size(attr("layout_margin") ?? "0");
-				mp.LeftMargin = attr("layout_marginLeft") != null ? Size(attr("layout_marginLeft")) : m;
 				mp.TopMargin = attr("layout_marginTop") != null ? Size(attr("layout_marginTop")) : m;
-				mp.RightMargin = attr("layout_marginRight") != null ? Size(attr("layout_marginRight")) : m;
 				mp.BottomMargin = attr("layout_marginBottom") != null ? Size(attr("layout_marginBottom")) : m;
 			}
 			v.LayoutParameters = lp;
@@ -402,7 +372,7 @@ namespace Android.Views
 				if ((a = attr("text")) != null)
 					tv.text = Text(a);
 				if ((a = attr("hint")) != null)
-					tv.Hint = Text(a);
+					tv.hint = Text(a);
 			}
 			var cb = v as CompoundButton;
 			if (cb != null && attr("checked") == "true")
@@ -434,10 +404,10 @@ namespace Android.Views
 namespace Android.Views.InputMethods
 {
 	[Flags]
-	public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
+	public enum HideSoftInputFlags { NotAlways = 2 }
 
 	[Flags]
-	public enum ShowFlags { Implicit = 1, Forced = 2 }
+	public enum ShowFlags { Implicit = 1 }
 
 	/// <summary>The on-screen keyboard: shown or hidden, on the focused view.</summary>
 	public sealed partial class InputMethodManager : Java.Lang.Object

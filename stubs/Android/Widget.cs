@@ -11,12 +11,11 @@ namespace Android.Widget
 {
 	public partial class TextView : View
 	{
-		internal string text = "";
+		internal string text = "", hint;
 		string color;
 
 		public TextView(Context context) : base(context) { }
 
-		public string Hint { get; set; }
 		public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
 
 		public string Text
@@ -25,9 +24,8 @@ namespace Android.Widget
 			set
 			{
 				Check();
-				string old = text;
 				text = value ?? "";
-				TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(text, 0, old.Length, text.Length));
+				TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs());
 			}
 		}
 
@@ -38,15 +36,15 @@ namespace Android.Widget
 		internal override string Describe()
 		{
 			string s = "\"" + text.Replace("\n", "\\n") + "\"";
-			if (text.Length == 0 && Hint != null)
-				s += " hint=\"" + Hint + "\"";
+			if (text.Length == 0 && hint != null)
+				s += " hint=\"" + hint + "\"";
 			if (color != null)
 				s += " color=" + color;
 			string b = base.Describe();
 			return b.Length > 0 ? s + " " + b : s;
 		}
 
-		public enum BufferType { Normal = 0, Spannable = 1, Editable = 2 }
+		public enum BufferType { Normal = 0 }
 	}
 
 	public partial class EditText : TextView
@@ -76,15 +74,13 @@ namespace Android.Widget
 				if (@checked == value)
 					return;
 				@checked = value;
-				CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+				CheckedChange?.Invoke(this, new CheckedChangeEventArgs());
 			}
 		}
 
-		public void Toggle() { Checked = !Checked; }
-
-		public override bool PerformClick()
+		internal override bool PerformClick()
 		{
-			Toggle();
+			Checked = !Checked;
 			return base.PerformClick();
 		}
 
@@ -92,8 +88,7 @@ namespace Android.Widget
 
 		public partial class CheckedChangeEventArgs : EventArgs
 		{
-			public CheckedChangeEventArgs(bool isChecked) { IsChecked = isChecked; }
-			public bool IsChecked { get; private set; }
+			internal CheckedChangeEventArgs() { }
 		}
 	}
 
@@ -160,8 +155,7 @@ namespace Android.Widget
 
 		public new partial class LayoutParams : ViewGroup.MarginLayoutParams
 		{
-			public LayoutParams(int width, int height) : base(width, height) { }
-			public float Weight { get; set; }
+			internal LayoutParams(int width, int height) : base(width, height) { }
 		}
 	}
 
@@ -207,7 +201,7 @@ namespace Android.Widget
 		{
 			if (ItemClick == null)
 				return false;
-			ItemClick(this, new ItemClickEventArgs(this, row, position, id));
+			ItemClick(this, new ItemClickEventArgs(position));
 			return true;
 		}
 
@@ -215,28 +209,22 @@ namespace Android.Widget
 		{
 			if (ItemLongClick == null)
 				return false;
-			var e = new ItemLongClickEventArgs(true, this, row, position, id);
+			var e = new ItemLongClickEventArgs(position);
 			ItemLongClick(this, e);
 			return e.Handled;
 		}
 
 		public partial class ItemClickEventArgs : EventArgs
 		{
-			public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-			public AdapterView Parent { get; private set; }
-			public View View { get; private set; }
+			internal ItemClickEventArgs(int position) { Position = position; }
 			public int Position { get; private set; }
-			public long Id { get; private set; }
 		}
 
 		public partial class ItemLongClickEventArgs : EventArgs
 		{
-			public ItemLongClickEventArgs(bool handled, AdapterView parent, View view, int position, long id) { Handled = handled; Parent = parent; View = view; Position = position; Id = id; }
-			public bool Handled { get; set; }
-			public AdapterView Parent { get; private set; }
-			public View View { get; private set; }
+			internal ItemLongClickEventArgs(int position) { Position = position; Handled = true; }
+			internal bool Handled { get; set; }
 			public int Position { get; private set; }
-			public long Id { get; private set; }
 		}
 	}
 
@@ -335,8 +323,7 @@ namespace Android.Widget
 		public event EventHandler<TabChangeEventArgs> TabChanged;
 
 		public TabWidget TabWidget { get { return (TabWidget)FindViewById(Device.AndroidId("tabs")); } }
-		public int CurrentTab { get { return current; } set { SetCurrentTab(value); } }
-		public string CurrentTabTag { get { return current < 0 ? null : tabs[current].Tag; } }
+		internal int CurrentTab { get { return current; } }
 
 		public TabSpec NewTabSpec(string tag) { return new TabSpec(tag); }
 
@@ -352,14 +339,14 @@ namespace Android.Widget
 				SetCurrentTab(0);
 		}
 
-		public void SetCurrentTab(int index)
+		internal void SetCurrentTab(int index)
 		{
 			if (index < 0 || index >= tabs.Count || index == current)
 				return;
 			current = index;
 			var group = (ActivityGroup)Window;
 			group.ShowChild(tabs[index].Tag, tabs[index].intent, (ViewGroup)FindViewById(Device.AndroidId("tabcontent")));
-			TabChanged?.Invoke(this, new TabChangeEventArgs(tabs[index].Tag));
+			TabChanged?.Invoke(this, new TabChangeEventArgs());
 		}
 
 		public void SetCurrentTabByTag(string tag)
@@ -373,16 +360,15 @@ namespace Android.Widget
 		{
 			internal View indicator;
 			internal Intent intent;
+			internal readonly string Tag;
 			internal TabSpec(string tag) { Tag = tag; }
-			public string Tag { get; private set; }
 			public TabSpec SetIndicator(View view) { indicator = view; return this; }
 			public TabSpec SetContent(Intent intent) { this.intent = intent; return this; }
 		}
 
 		public partial class TabChangeEventArgs : EventArgs
 		{
-			public TabChangeEventArgs(string tabId) { TabId = tabId; }
-			public string TabId { get; private set; }
+			internal TabChangeEventArgs() { }
 		}
 	}
 

@@ -35,7 +35,7 @@ namespace Android.Gms.Ads
 		internal override string Describe()
 		{
 			string b = base.Describe();
-			return "ad banner " + AdSize + " unit=" + AdUnitId + " loads=" + LoadCount + (b.Length > 0 ? " " + b : "");
+			return AdSize + " unit=" + AdUnitId + " loads=" + LoadCount + (b.Length > 0 ? " " + b : "");
 		}
 	}
 }

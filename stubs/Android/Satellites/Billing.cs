@@ -19,6 +19,7 @@ namespace Xamarin.InAppBilling
 	{
 		public string ProductId { get; internal set; }
 		public string Title { get; internal set; }
+		public string Price { get; internal set; }
 		public string Type { get; internal set; }
 	}
 
@@ -33,12 +34,7 @@ namespace Xamarin.InAppBilling
 	{
 		public delegate void OnConnectedDelegate();
 
-		readonly Android.App.Activity activity;
-
-		public InAppBillingServiceConnection(Android.App.Activity activity, string publicKey)
-		{
-			this.activity = activity;
-		}
+		public InAppBillingServiceConnection(Android.App.Activity activity, string publicKey) { }
 
 		public event OnConnectedDelegate OnConnected;
 
@@ -49,7 +45,7 @@ namespace Xamarin.InAppBilling
 		{
 			Android.App.Device.Current.Post(() =>
 			{
-				BillingHandler = new InAppBillingHandler(activity);
+				BillingHandler = new InAppBillingHandler();
 				var h = OnConnected;
 				if (h != null)
 					h();
@@ -71,7 +67,7 @@ namespace Xamarin.InAppBilling
 		/// <summary>The store's catalogue for this app.</summary>
 		static readonly Product[] catalogue =
 		{
-			new Product { ProductId = "com.dalrodex.gardevik.extra1", Title = "Advertentievrij (GARDEVIK)", Type = ItemType.Product },
+			new Product { ProductId = "com.dalrodex.gardevik.extra1", Title = "Advertentievrij (GARDEVIK)", Price = "€ 1,99", Type = ItemType.Product },
 		};
 
 		static readonly List<Purchase> purchases = new List<Purchase>();
@@ -86,7 +82,7 @@ namespace Xamarin.InAppBilling
 			purchases.Clear();
 		}
 
-		internal InAppBillingHandler(Android.App.Activity activity) { }
+		internal InAppBillingHandler() { }
 
 		public event OnGetProductsErrorDelegate OnGetProductsError;
 		public event OnInvalidOwnedItemsBundleReturnedDelegate OnInvalidOwnedItemsBundleReturned;

@@ -28,8 +28,15 @@ namespace Android.Gms.Maps
 
 	public sealed partial class GoogleMap : Java.Lang.Object
 	{
-		/// <summary>The last map that became ready (the device's `map` commands act on it).</summary>
-		public static GoogleMap Current { get; internal set; }
+		static GoogleMap current;
+		readonly Android.App.Device device = Android.App.Device.Current;
+
+		/// <summary>The last map that became ready on the running device (the device's `map` commands act on it).</summary>
+		public static GoogleMap Current
+		{
+			get { var m = current; return m != null && m.device == Android.App.Device.Current ? m : null; }
+			internal set { current = value; }
+		}
 
 		readonly List<Marker> markers = new List<Marker>();
 		readonly List<Polyline> polylines = new List<Polyline>();
@@ -95,8 +102,10 @@ namespace Android.Gms.Maps
 		Marker Find(string title)
 		{
 			lock (markers)
-				return markers.FirstOrDefault(m => m.Title == title)
-					?? markers.FirstOrDefault(m => m.Title != null && m.Title.StartsWith(title, StringComparison.OrdinalIgnoreCase));
+			{
+				var start = markers.Where(m => m.Title != null && m.Title.StartsWith(title, StringComparison.OrdinalIgnoreCase)).ToList();
+				return markers.FirstOrDefault(m => m.Title == title) ?? (start.Count == 1 ? start[0] : null);
+			}
 		}
 
 		/// <summary>A finger drags and zooms the map (device command).</summary>
@@ -105,7 +114,7 @@ namespace Android.Gms.Maps
 			MoveCamera(CameraUpdateFactory.NewLatLngZoom(new LatLng(lat, lng), zoom));
 		}
 
-		/// <summary>A tap on the marker with this title (or title start). Unhandled: the camera centres on it and its info window opens.</summary>
+		/// <summary>A tap on the marker with this title (or the one title that starts so). Unhandled: the camera centres on it and its info window opens.</summary>
 		public bool ClickMarker(string title)
 		{
 			var m = Find(title);
@@ -123,7 +132,7 @@ namespace Android.Gms.Maps
 			return true;
 		}
 
-		/// <summary>A tap on the info window of the marker with this title (or title start).</summary>
+		/// <summary>A tap on the info window of the marker with this title (or the one title that starts so).</summary>
 		public bool ClickInfoWindow(string title)
 		{
 			var m = Find(title);
