@@ -8,7 +8,6 @@ using Android.Support.V4.App;
 using System.Threading.Tasks;
 using GARDEVIK.MyData;
 
-using Android.Media;
 using Android.Net;
 
 namespace GARDEVIK

@@ -6,7 +6,6 @@ using Android.Widget;
 using GARDEVIK.GoogleAPI;
 using Android.Views.InputMethods;
 using Android.Content;
-using Android.Speech;
 using Android.Text;
 
 namespace GARDEVIK.Fragments

@@ -1,12 +1,9 @@
 using Android.Content;
-using Android.Gms.Location;
 using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
 using Android.Graphics;
-using Android.Hardware;
 using Android.OS;
 using Android.Runtime;
-using Android.Speech.Tts;
 using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;

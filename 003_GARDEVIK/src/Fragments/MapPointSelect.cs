@@ -7,7 +7,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Support.V4.App;
-using Android.Support.V4.Widget;
 using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
 using GARDEVIK.MyData;

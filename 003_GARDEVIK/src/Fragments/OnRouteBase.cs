@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 
-using Android.Support.V4.Widget;
 
 using GARDEVIK.MyData;
 using GARDEVIK.Views;

@@ -5,12 +5,10 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 
-using Android.Support.V4.Widget;
 using Android.Widget;
 
 using GARDEVIK.MyData;
 
-using Org.Json;
 using Android.Locations;
 using Newtonsoft.Json.Linq;
 

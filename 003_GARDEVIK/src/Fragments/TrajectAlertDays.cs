@@ -6,7 +6,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Android.Support.V4.Widget;
 using GARDEVIK.MyData;
 
 namespace GARDEVIK.Fragments

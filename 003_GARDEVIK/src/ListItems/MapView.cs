@@ -11,7 +11,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
-using Android.Gms.Location;
 using Android.Support.V4.App;
 
 namespace GARDEVIK.ListItems

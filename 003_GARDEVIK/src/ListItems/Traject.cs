@@ -7,7 +7,6 @@ using Android.Views;
 using Android.OS;
 using GARDEVIK.MyData;
 using Android.Locations;
-using Android.Preferences;
 
 namespace GARDEVIK.ListItems
 {

@@ -11,9 +11,6 @@ using Android.Widget;
 using Android.OS;
 
 using Android.Support.V4.App;
-using Android.Support.V4.Content;
-using Android.Support.V4.View;
-using Android.Support.V4.Widget;
 
 
 using Android.Locations;
@@ -152,9 +149,10 @@ namespace GARDEVIK.Views
 					.Show();
 					
 			}
-			else
+			else if (onTrip != null)
 			{
-				// Re-registers for updates because OnStop removes them.
+				// Re-registers for updates because OnStop removes them; without GPS (no trip) OnCreate has
+				// already shown its alert.
 				InitAndStartLocationManager();
 
 				if (!wakeLock.IsHeld)
