@@ -2874,9 +2874,6 @@ namespace GARDEVIK
 			// aapt resource value: 0x7f070185
 			public const int webBrowser = 2131165573;
 
-			// aapt resource value: 0x7f070186
-			public const int advpanel_content_frame = 2131165574;
-
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
