@@ -4,7 +4,7 @@ namespace GARDEVIK
 {
 	/// <summary>
 	/// Backing store of AppSettings: the app's shared preferences, opened through the application
-	/// context. SetContext may be called more than once; the first context is kept.
+	/// context. SetContext may be called more than once; a new context reopens the preferences.
 	/// </summary>
 	public static class SettingsHandler
 	{
@@ -18,7 +18,7 @@ namespace GARDEVIK
 		{
 			lock (sync)
 			{
-				if (SettingsHandler.context == null && context != null)
+				if (context != null && context != SettingsHandler.context)
 				{
 					SettingsHandler.context = context;
 					preferences = null;
