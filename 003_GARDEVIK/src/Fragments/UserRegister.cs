@@ -120,7 +120,7 @@ namespace GARDEVIK.Fragments {
 				if(t.Result.Success) {
 					GARDEVIK.Alert.Create(this.Activity, GARDEVIK.Resource.String.UserRegisterCaption, GARDEVIK.Resource.String.UserRegisterSuccess).NeutralButton(Resource.String.OkCaption, delegate(object a, DialogClickEventArgs c) {
 						// Success returns to the login fragment.
-						activityRoutes.PopFragment("user_login");
+						activityRoutes.PopFragment("user_register");
 					}).SetCancelable(false).ShowInUIThread();
 				}
 				else {
