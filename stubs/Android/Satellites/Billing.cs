@@ -1,6 +1,6 @@
 // Stands in for the Xamarin.InAppBilling component (Google Play in-app billing v3). The store answers
-// unpaid: its catalogue is listed below, nothing has been bought, and a buy fails as "billing
-// unavailable" (response code 3). Only a test's own call (AddTestPurchase) adds a purchase.
+// unpaid: its catalogue is the data file products.txt (id|title|price|type a line), nothing has been
+// bought, and a buy fails as "billing unavailable" (response code 3). Only a test's own call (AddTestPurchase) adds a purchase.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -64,11 +64,10 @@ namespace Xamarin.InAppBilling
 
 		const int BillingUnavailable = 3;
 
-		/// <summary>The store's catalogue for this app.</summary>
-		static readonly Product[] catalogue =
-		{
-			new Product { ProductId = "com.dalrodex.gardevik.extra1", Title = "Advertentievrij (GARDEVIK)", Price = "€ 1,99", Type = ItemType.Product },
-		};
+		/// <summary>The store's catalogue for this app, from products.txt.</summary>
+		static readonly Product[] catalogue = new System.IO.StreamReader(typeof(Product).Assembly.GetManifestResourceStream("products.txt")).ReadToEnd()
+			.Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(line => line.Split('|'))
+			.Select(f => new Product { ProductId = f[0], Title = f[1], Price = f[2], Type = f[3] }).ToArray();
 
 		static readonly List<Purchase> purchases = new List<Purchase>();
 		static Android.App.Device owner;
