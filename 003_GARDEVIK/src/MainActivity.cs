@@ -127,6 +127,9 @@ namespace GARDEVIK
 			{
 				User.Logout();
 				Toast.MakeText(this, Resource.String.settings_user_logout_success, ToastLength.Short).Show();
+				// The tab on screen redraws itself logged out, as when it is opened again.
+				LocalActivityManager.DispatchPause(false);
+				LocalActivityManager.DispatchResume();
 				return true;
 			}
 	

@@ -4128,16 +4128,13 @@ namespace GARDEVIK
 			public const int settings = 2131296535;
 
 			// aapt resource value: 0x7f090118
-			public const int settings_device_uid = 2131296536;
+			public const int settings_delay_save_error = 2131296536;
 
 			// aapt resource value: 0x7f090119
 			public const int settings_extension_not_found = 2131296537;
 
 			// aapt resource value: 0x7f09011a
 			public const int settings_not_logged_in = 2131296538;
-
-			// aapt resource value: 0x7f09011b
-			public const int settings_version = 2131296539;
 
 			// aapt resource value: 0x7f09011c
 			public const int title_route_traject_settings = 2131296540;

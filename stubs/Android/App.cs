@@ -107,7 +107,7 @@ namespace Android.App
 					case St.Resumed: state = St.Paused; Dispatch(2); OnPause(); break;
 					case St.Paused: case St.Started: state = St.Stopped; Dispatch(1); OnStop(); break;
 					case St.New: state = St.Destroyed; break;
-					default: state = St.Destroyed; Dispatch(-1); OnDestroy(); break;
+					default: state = St.Destroyed; Dispatch(-1); OnDestroy(); if (Device.Current.hud != null && Device.Current.hud.Owner == this) Device.Current.hud = null; break;
 				}
 			}
 		}
@@ -125,6 +125,8 @@ namespace Android.App
 	{
 		internal readonly Dictionary<string, Activity> children = new Dictionary<string, Activity>();
 		internal Activity current;
+
+		public LocalActivityManager LocalActivityManager { get { return new LocalActivityManager(this); } }
 
 		internal void ShowChild(string tag, Intent intent, ViewGroup frame)
 		{
@@ -162,6 +164,17 @@ namespace Android.App
 		}
 
 		internal override Activity BackTarget { get { return current != null ? current.BackTarget : this; } }
+	}
+
+	/// <summary>Pauses and resumes the group's current activity.</summary>
+	public partial class LocalActivityManager
+	{
+		readonly ActivityGroup group;
+
+		internal LocalActivityManager(ActivityGroup group) { this.group = group; }
+
+		public void DispatchPause(bool finishing) { if (group.current != null) group.current.MoveTo(2); }
+		public void DispatchResume() { if (group.current != null) group.current.MoveTo(Math.Min(group.LevelNow, 3)); }
 	}
 
 	public partial class TabActivity : ActivityGroup

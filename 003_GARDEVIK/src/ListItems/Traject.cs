@@ -97,8 +97,7 @@ namespace GARDEVIK.ListItems
 			this.lblTravelTimeValue.Text = traject.GetTravelTime();
 			this.lblDelayValue.Text = traject.GetDelayTime();
 			this.lblDistanceValue.Text = string.Format("{0}km", traject.DistanceInKm);
-			// Uses the empty icon when the path is the favorite.
-			this.btnFavorite.SetImageResource(traject.Favorite ? Resource.Drawable.favorite_18_empty : Resource.Drawable.favorite_18);
+			this.btnFavorite.SetImageResource(traject.Favorite ? Resource.Drawable.favorite_18 : Resource.Drawable.favorite_18_empty);
 			// The alert icon is "on" when at least one alert is enabled.
 			this.btnAlertSettings.SetImageResource(traject.Alerts.FindAll(a => a.Enabled == true).Count.Equals(0) ? Resource.Drawable.alert_18_off : Resource.Drawable.alert_on_18);
 		}

@@ -102,9 +102,6 @@ namespace GARDEVIK.Views
 					ShowSettings();
 				});
 			};
-
-			FindViewById<TextView>(Resource.Id.textViewVersion).Text = String.Format(GetString(Resource.String.settings_version), AppSettings.AppVersionString);
-			FindViewById<TextView>(Resource.Id.txtDeviceUid).Text = String.Format(GetString(Resource.String.settings_device_uid), AppSettings.DeviceUid);
 		}
 
 		protected override void OnResume()
@@ -160,7 +157,7 @@ namespace GARDEVIK.Views
 					}
 					else
 					{
-						Alert.Create(this, Resource.String.title_save_error, Resource.String.message_save_error)
+						Alert.Create(this, Resource.String.title_save_error, Resource.String.settings_delay_save_error)
 							.PositiveButton(Resource.String.retry, (a, c) => { SaveMaxDelay(); })
 							.NegativeButton(Resource.String.cancel)
 							.Show();
