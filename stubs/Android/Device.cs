@@ -546,9 +546,10 @@ namespace Android.App
 
 		// ---- what the screen shows besides views ----
 
-		/// <summary>The HUD (AndHUD) over the screen.</summary>
+		/// <summary>The HUD (AndHUD) over the screen; it goes when the activity that showed it is destroyed.</summary>
 		internal class Hud
 		{
+			public Activity Owner;
 			public string Status;
 			public int Progress;
 			public bool Success;

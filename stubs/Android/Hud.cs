@@ -17,12 +17,12 @@ namespace AndroidHUD
 
 		public void Show(Context context, string status = null, int progress = -1, MaskType maskType = MaskType.Black, TimeSpan? timeout = null, Action clickCallback = null, bool centered = true, Action cancelCallback = null)
 		{
-			Device.Current.ShowHud(new Device.Hud { Status = status, Progress = progress, Mask = maskType, Click = clickCallback, Cancel = cancelCallback }, timeout);
+			Device.Current.ShowHud(new Device.Hud { Owner = context as Activity, Status = status, Progress = progress, Mask = maskType, Click = clickCallback, Cancel = cancelCallback }, timeout);
 		}
 
 		public void ShowSuccess(Context context, string status = null, MaskType maskType = MaskType.Black, TimeSpan? timeout = null, Action clickCallback = null, Action cancelCallback = null)
 		{
-			Device.Current.ShowHud(new Device.Hud { Status = status, Progress = -1, Success = true, Mask = maskType, Click = clickCallback, Cancel = cancelCallback }, timeout);
+			Device.Current.ShowHud(new Device.Hud { Owner = context as Activity, Status = status, Progress = -1, Success = true, Mask = maskType, Click = clickCallback, Cancel = cancelCallback }, timeout);
 		}
 
 		public void Dismiss(Context context = null) { Device.Current.ShowHud(null, null); }

@@ -381,6 +381,8 @@ namespace Android.Views
 			if (iv != null && (a = attr("src")) != null)
 				iv.image = a.Substring(a.IndexOf('/') + 1);
 			var pb = v as ProgressBar;
+			if (pb != null && (a = attr("max")) != null)
+				pb.max = int.Parse(a, CultureInfo.InvariantCulture);
 			if (pb != null && (a = attr("progress")) != null)
 				pb.Progress = int.Parse(a, CultureInfo.InvariantCulture);
 			var vg = v as ViewGroup;

@@ -123,7 +123,11 @@ namespace Android.Widget
 	{
 		public ProgressBar(Context context) : base(context) { }
 
-		public int Progress { get; set; }
+		int progress;
+		internal int max = 100;
+
+		/// <summary>Kept between 0 and the bar's max, as on a phone.</summary>
+		public int Progress { get { return progress; } set { progress = Math.Max(0, Math.Min(value, max)); } }
 
 		internal override string Describe()
 		{
