@@ -121,15 +121,30 @@ namespace ServiceStandIn
 		/// </summary>
 		public static double DistToLine(P p, List<P> line)
 		{
+			return Dist(p, Rest(p, line)[0]);
+		}
+
+		/// <summary>
+		/// The line from its point nearest to p (flat projection around p) to its end.
+		/// </summary>
+		public static List<P> Rest(P p, List<P> line)
+		{
 			double best = Dist(p, line[0]), k = Math.Cos(p.Lat * Math.PI / 180);
+			List<P> rest = line;
 			for (int i = 1; i < line.Count; i++)
 			{
 				double ax = (line[i - 1].Lng - p.Lng) * k, ay = line[i - 1].Lat - p.Lat;
 				double dx = (line[i].Lng - p.Lng) * k - ax, dy = line[i].Lat - p.Lat - ay, len = dx * dx + dy * dy;
 				double t = len == 0 ? 0 : Math.Clamp(-(ax * dx + ay * dy) / len, 0, 1);
-				best = Math.Min(best, Math.Sqrt(Math.Pow(ax + t * dx, 2) + Math.Pow(ay + t * dy, 2)) * 111195);
+				double d = Math.Sqrt(Math.Pow(ax + t * dx, 2) + Math.Pow(ay + t * dy, 2)) * 111195;
+				if (d < best)
+				{
+					best = d;
+					rest = new List<P> { new P(line[i - 1].Lat + t * (line[i].Lat - line[i - 1].Lat), line[i - 1].Lng + t * (line[i].Lng - line[i - 1].Lng)) };
+					rest.AddRange(line.Skip(i));
+				}
 			}
-			return best;
+			return rest;
 		}
 
 		public static int Length(List<P> line)

@@ -94,13 +94,10 @@ namespace ServiceStandIn
 			{
 				if (c[0].Length > 0)
 				{
-					parts.Add(new JsonObject { ["long_name"] = c[0], ["short_name"] = c[1] == "country" ? "NL" : c[0], ["types"] = Array(c.Skip(1).Select(t => (JsonNode)t)) });
+					parts.Add(new JsonObject { ["long_name"] = c[0], ["types"] = Array(c.Skip(1).Select(t => (JsonNode)t)) });
 				}
 			}
-			string type = p.Nr.Length > 0 ? "street_address" : p.Postcode.Length > 0 ? "postal_code" : "locality";
-			return new JsonObject { ["address_components"] = parts, ["formatted_address"] = p.Address,
-				["geometry"] = new JsonObject { ["location"] = LatLng(p.Pos), ["location_type"] = p.Nr.Length > 0 ? "ROOFTOP" : "APPROXIMATE" },
-				["types"] = new JsonArray(type) };
+			return new JsonObject { ["address_components"] = parts, ["formatted_address"] = p.Address, ["geometry"] = new JsonObject { ["location"] = LatLng(p.Pos) } };
 		}
 
 		/// <summary>
@@ -143,45 +140,36 @@ namespace ServiceStandIn
 
 		static JsonObject RouteJson(List<(P, bool)> stops)
 		{
-			JsonArray legs = new JsonArray(), steps = new JsonArray(), vias = new JsonArray(), order = new JsonArray();
+			JsonArray legs = new JsonArray(), steps = new JsonArray(), vias = new JsonArray();
 			List<P> all = new List<P> { stops[0].Item1 };
 			int legMetres = 0, legSeconds = 0;
-			P start = stops[0].Item1;
 			for (int i = 1; i < stops.Count; i++)
 			{
 				P a = stops[i - 1].Item1, b = stops[i].Item1;
 				int metres = (int)Math.Round(Geo.Dist(a, b)), seconds = (int)Math.Round(metres / SPEED);
-				steps.Add(new JsonObject { ["distance"] = Value(metres), ["duration"] = Value(seconds, true), ["start_location"] = LatLng(a), ["end_location"] = LatLng(b),
-					["html_instructions"] = "Rijd richting " + Data.NearestPlace(b).Plaats, ["polyline"] = new JsonObject { ["points"] = Geo.Encode(new List<P> { a, b }) },
-					["travel_mode"] = "DRIVING" });
+				steps.Add(new JsonObject { ["distance"] = Value(metres), ["duration"] = Value(seconds), ["start_location"] = LatLng(a), ["end_location"] = LatLng(b),
+					["polyline"] = new JsonObject { ["points"] = Geo.Encode(new List<P> { a, b }) }, ["travel_mode"] = "DRIVING" });
 				all.Add(b);
 				legMetres += metres;
 				legSeconds += seconds;
 				if (stops[i].Item2)
 				{
-					vias.Add(new JsonObject { ["location"] = LatLng(b), ["step_index"] = steps.Count, ["step_interpolation"] = 0.0 });
+					vias.Add(new JsonObject { ["location"] = LatLng(b) });
 					continue;
 				}
-				if (i < stops.Count - 1)
-				{
-					order.Add(order.Count);
-				}
-				legs.Add(new JsonObject { ["distance"] = Value(legMetres), ["duration"] = Value(legSeconds, true), ["start_address"] = Data.NearestPlace(start).Address,
-					["end_address"] = Data.NearestPlace(b).Address, ["start_location"] = LatLng(start), ["end_location"] = LatLng(b), ["steps"] = steps, ["via_waypoint"] = vias });
+				legs.Add(new JsonObject { ["distance"] = Value(legMetres), ["duration"] = Value(legSeconds), ["steps"] = steps, ["via_waypoint"] = vias });
 				steps = new JsonArray();
 				vias = new JsonArray();
 				legMetres = legSeconds = 0;
-				start = b;
 			}
 			P middle = new P((all[(all.Count - 1) / 2].Lat + all[all.Count / 2].Lat) / 2, (all[(all.Count - 1) / 2].Lng + all[all.Count / 2].Lng) / 2);
 			return new JsonObject { ["summary"] = "via " + Data.NearestPlace(middle).Plaats, ["overview_polyline"] = new JsonObject { ["points"] = Geo.Encode(all) },
-				["legs"] = legs, ["waypoint_order"] = order, ["copyrights"] = "Kaartgegevens: stand-in", ["warnings"] = new JsonArray() };
+				["legs"] = legs };
 		}
 
-		static JsonObject Value(int value, bool seconds = false)
+		static JsonObject Value(int value)
 		{
-			string text = seconds ? (value + 30) / 60 + " min" : (value / 1000.0).ToString("0.0", CultureInfo.InvariantCulture).Replace('.', ',') + " km";
-			return new JsonObject { ["text"] = text, ["value"] = value };
+			return new JsonObject { ["value"] = value };
 		}
 	}
 }

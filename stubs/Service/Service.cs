@@ -1,6 +1,6 @@
 // Part of the stand-in server (see Program.cs): the app's web service on BASEURL
 // http://app.traffic-info.example:8080/service/v2 (users, routes, routes/edit, traject alerts, ontrip, evaluatie,
-// camera, device, feedback), with users, sessions, profiles, trips and devices kept in memory.
+// camera, device), with users, sessions, profiles, trips and devices kept in memory.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -56,7 +56,6 @@ namespace ServiceStandIn
 		static readonly Dictionary<string, User> Sessions = new Dictionary<string, User>();
 		static readonly Dictionary<int, Trip> Trips = new Dictionary<int, Trip>();
 		static readonly Dictionary<string, string> PushTokens = new Dictionary<string, string>();
-		static readonly List<JsonNode> Feedback = new List<JsonNode>();
 		static int lastUser, lastRoute, lastTraject, lastTrip;
 
 		public static JsonObject Handle(string path, HttpRequest req, JsonNode body, out int status)
@@ -71,7 +70,6 @@ namespace ServiceStandIn
 					case "user/login": return Login(G(g, "gebruiker"));
 					case "camera": return new JsonObject { ["body"] = new JsonObject { ["camera"] = Array(Data.Cameras.Select(CameraJson)) }, ["$status"] = "OK" };
 					case "device": return Device(req.Headers["device_uid"], body);
-					case "feedback": return SendFeedback(body);
 				}
 				string[] needUser = { "user/settings", "routes", "routes/edit", "traject/alerts/settings", "traject/alerts/homeworkadvice", "ontrip", "evaluatie" };
 				if (!needUser.Contains(path))
@@ -118,7 +116,7 @@ namespace ServiceStandIn
 		}
 
 		/// <summary>
-		/// Envelope B of device and feedback: "$statuscode" and "$status" as text, errors in "$errormsg" and "$errorMsg".
+		/// Envelope B of device: "$statuscode" and "$status" as text, errors in "$errormsg" and "$errorMsg".
 		/// </summary>
 		static JsonObject EnvelopeB(string error)
 		{
@@ -194,20 +192,22 @@ namespace ServiceStandIn
 		}
 
 		/// <summary>
-		/// Seconds: the straight legs at SPEED plus the delays of the incidents on the way.
+		/// Seconds from the traject's point nearest to from (its start when from is not set) to its end: the straight legs
+		/// at SPEED plus the delays of the incidents on that part.
 		/// </summary>
-		static int TravelTime(TrajectItem t)
+		static int TravelTime(TrajectItem t, P from = default(P))
 		{
-			return (int)Math.Round(Geo.Length(t.Points) / SPEED) + Near(t).Sum(i => i.Minuten) * 60;
+			List<P> rest = from.Valid ? Geo.Rest(from, t.Points) : t.Points;
+			return (int)Math.Round(Geo.Length(rest) / SPEED) + Data.Incidents.Where(i => Geo.DistToLine(i.Pos, rest) < NEAR_INCIDENT).Sum(i => i.Minuten) * 60;
 		}
 
-		static JsonNode TrajectJson(TrajectItem t, bool travelInfoOnly)
+		static JsonNode TrajectJson(TrajectItem t, bool travelInfoOnly, P from = default(P))
 		{
 			List<Incident> near = Near(t);
 			JsonObject json = new JsonObject { ["id"] = t.Id, ["naam"] = t.Naam, ["afstand"] = Geo.Length(t.Points), ["polyline"] = Geo.Encode(t.Points), ["type"] = t.Type,
 				["startpoint"] = t.Start.DeepClone(), ["endpoint"] = t.End.DeepClone(), ["waypoints"] = t.Waypoints.DeepClone(),
 				["cameras"] = Array(Data.Cameras.Where(c => Geo.DistToLine(c.Pos, t.Points) < NEAR_CAMERA).Select(CameraJson)),
-				["reistijd"] = TravelTime(t), ["vertragingstijd"] = near.Sum(i => i.Minuten) * 60,
+				["reistijd"] = TravelTime(t, from), ["vertragingstijd"] = near.Sum(i => i.Minuten) * 60,
 				["meldingen"] = Array(near.Select(i => (JsonNode)new JsonObject { ["id"] = i.Id, ["weg"] = i.Weg, ["type"] = i.Type, ["titel"] = i.Titel,
 					["subtitel"] = i.Subtitel, ["bericht"] = i.Bericht, ["locatie_begin"] = new JsonObject { ["lat"] = i.Pos.Lat, ["lng"] = i.Pos.Lng, ["adres"] = i.Subtitel } })) };
 			foreach (string key in travelInfoOnly ? new[] { "naam", "afstand", "polyline", "type", "startpoint", "endpoint", "waypoints" } : new string[0])
@@ -415,8 +415,8 @@ namespace ServiceStandIn
 			}
 			DateTime now = TimeZoneInfo.ConvertTimeFromUtc(utc, TimeZoneInfo.FindSystemTimeZoneById("Europe/Amsterdam"));
 			JsonObject payload = new JsonObject { ["trip_id"] = trip.Id, ["huidig_traject_id"] = current.Id,
-				["advies_traject_id"] = route.Trajecten.OrderBy(TravelTime).First().Id, ["max_snelheid"] = pos.Valid ? SpeedLimit(pos) : 0,
-				["trajecten"] = Array(route.Trajecten.Select(t => TrajectJson(t, false))),
+				["advies_traject_id"] = route.Trajecten.OrderBy(t => TravelTime(t)).First().Id, ["max_snelheid"] = pos.Valid ? SpeedLimit(pos) : 0,
+				["trajecten"] = Array(route.Trajecten.Select(t => TrajectJson(t, false, pos))),
 				["ov"] = new JsonObject { ["stations"] = Array(Data.Stations.Where(s => pos.Valid && Geo.Dist(s.Pos, pos) < NEAR_STATION)
 					.OrderBy(s => Geo.Dist(s.Pos, pos)).Take(3).Select(s => (JsonNode)new JsonObject { ["naam"] = s.Naam, ["vertrekken"] = Departures(s, now) })) } };
 			if (B(g, "evalueer_reis"))
@@ -488,16 +488,6 @@ namespace ServiceStandIn
 			{
 				PushTokens[deviceUid] = token;
 			}
-			return EnvelopeB(null);
-		}
-
-		static JsonObject SendFeedback(JsonNode body)
-		{
-			if (string.IsNullOrWhiteSpace(S(body, "message")))
-			{
-				return EnvelopeB("Vul een bericht in.");
-			}
-			Feedback.Add(body.DeepClone());
 			return EnvelopeB(null);
 		}
 	}
