@@ -214,7 +214,10 @@ namespace GARDEVIK.Tests
 			screen = device.Run("screen");
 			Assert.Contains("TextView#lblRouteName \"Woon-werk\"", screen);
 			Assert.Contains("TextView#lblAlternativeName \"Via Utrecht\"", screen);
-			Do(device, "item listView 0", "tap btnFavorite@1", "dialog Ja", "back");
+			// The favourite traject, listed first, has the full star.
+			device.Run("item listView 0");
+			Assert.Matches("btnFavorite image=favorite_18\\s[\\s\\S]*btnFavorite image=favorite_18_empty", device.Run("screen"));
+			Do(device, "tap btnFavorite@1", "dialog Ja", "back");
 			Assert.Contains("TextView#lblAlternativeName \"Werk\"", device.Run("screen"));
 
 			Do(device, "item listView 0", "item listView 5", "dialog Ja");
@@ -237,7 +240,10 @@ namespace GARDEVIK.Tests
 			Assert.Contains("TextView#lblMaxSpeed \"50\"", screen);
 			Assert.Contains("GridView#gridMessages 2 rows", screen);
 
-			// The trip asks the service every 10 seconds; at the end point the update ends the trip.
+			// The trip asks the service every 10 seconds; halfway the remaining time is less, at the end point the update
+			// ends the trip.
+			Do(device, "gps 52.15 4.69 10", "wait 11");
+			Assert.Contains("TextView#lblRemainingTimeValue \"0:27\"", device.Run("screen"));
 			Do(device, "gps 51.9227 4.4777 10", "wait 11");
 			screen = device.Run("screen");
 			Assert.Contains("\"Einde Trip\"", screen);
