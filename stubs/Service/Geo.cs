@@ -121,16 +121,30 @@ namespace ServiceStandIn
 		/// </summary>
 		public static double DistToLine(P p, List<P> line)
 		{
-			return Dist(p, Rest(p, line)[0]);
+			int after;
+			return Dist(p, Nearest(p, line, out after));
 		}
 
 		/// <summary>
-		/// The line from its point nearest to p (flat projection around p) to its end.
+		/// The line from its point nearest to p to its end.
 		/// </summary>
 		public static List<P> Rest(P p, List<P> line)
 		{
+			int after;
+			List<P> rest = new List<P> { Nearest(p, line, out after) };
+			rest.AddRange(line.Skip(after));
+			return rest;
+		}
+
+		/// <summary>
+		/// The point of the line nearest to p (flat projection around p); after is the index of the line's first point
+		/// beyond it.
+		/// </summary>
+		static P Nearest(P p, List<P> line, out int after)
+		{
 			double best = Dist(p, line[0]), k = Math.Cos(p.Lat * Math.PI / 180);
-			List<P> rest = line;
+			P nearest = line[0];
+			after = 1;
 			for (int i = 1; i < line.Count; i++)
 			{
 				double ax = (line[i - 1].Lng - p.Lng) * k, ay = line[i - 1].Lat - p.Lat;
@@ -140,11 +154,11 @@ namespace ServiceStandIn
 				if (d < best)
 				{
 					best = d;
-					rest = new List<P> { new P(line[i - 1].Lat + t * (line[i].Lat - line[i - 1].Lat), line[i - 1].Lng + t * (line[i].Lng - line[i - 1].Lng)) };
-					rest.AddRange(line.Skip(i));
+					nearest = new P(line[i - 1].Lat + t * (line[i].Lat - line[i - 1].Lat), line[i - 1].Lng + t * (line[i].Lng - line[i - 1].Lng));
+					after = i;
 				}
 			}
-			return rest;
+			return nearest;
 		}
 
 		public static int Length(List<P> line)

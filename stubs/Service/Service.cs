@@ -186,9 +186,9 @@ namespace ServiceStandIn
 				["id"] = r.Id, ["naam"] = r.Naam, ["is_woon_werk"] = r.WoonWerk, ["traject"] = Array(r.Trajecten.Select(t => TrajectJson(t, travelInfoOnly))) })) } });
 		}
 
-		static List<Incident> Near(TrajectItem t)
+		static List<Incident> Near(List<P> line)
 		{
-			return Data.Incidents.Where(i => Geo.DistToLine(i.Pos, t.Points) < NEAR_INCIDENT).ToList();
+			return Data.Incidents.Where(i => Geo.DistToLine(i.Pos, line) < NEAR_INCIDENT).ToList();
 		}
 
 		/// <summary>
@@ -198,12 +198,12 @@ namespace ServiceStandIn
 		static int TravelTime(TrajectItem t, P from = default(P))
 		{
 			List<P> rest = from.Valid ? Geo.Rest(from, t.Points) : t.Points;
-			return (int)Math.Round(Geo.Length(rest) / SPEED) + Data.Incidents.Where(i => Geo.DistToLine(i.Pos, rest) < NEAR_INCIDENT).Sum(i => i.Minuten) * 60;
+			return (int)Math.Round(Geo.Length(rest) / SPEED) + Near(rest).Sum(i => i.Minuten) * 60;
 		}
 
 		static JsonNode TrajectJson(TrajectItem t, bool travelInfoOnly, P from = default(P))
 		{
-			List<Incident> near = Near(t);
+			List<Incident> near = Near(t.Points);
 			JsonObject json = new JsonObject { ["id"] = t.Id, ["naam"] = t.Naam, ["afstand"] = Geo.Length(t.Points), ["polyline"] = Geo.Encode(t.Points), ["type"] = t.Type,
 				["startpoint"] = t.Start.DeepClone(), ["endpoint"] = t.End.DeepClone(), ["waypoints"] = t.Waypoints.DeepClone(),
 				["cameras"] = Array(Data.Cameras.Where(c => Geo.DistToLine(c.Pos, t.Points) < NEAR_CAMERA).Select(CameraJson)),

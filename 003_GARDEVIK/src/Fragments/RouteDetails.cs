@@ -435,9 +435,8 @@ namespace GARDEVIK.Fragments
 					newTraject.Route = this.route;
 					// A new alternative path copies the start and end points of the current
 					// default path.
-					MyData.Location start = this.route.GetFavoriteTraject().StartPoint, end = this.route.GetFavoriteTraject().EndPoint;
-					newTraject.StartPoint = new MyData.Location(start.Latitude, start.Longitude, start.Address);
-					newTraject.EndPoint = new MyData.Location(end.Latitude, end.Longitude, end.Address);
+					newTraject.StartPoint.Update(this.route.GetFavoriteTraject().StartPoint);
+					newTraject.EndPoint.Update(this.route.GetFavoriteTraject().EndPoint);
 					context.activityRoutes.OpenFragment(new Fragments.TrajectSettings(newTraject), "traject_settings");
 				}
 				else if (e.Position.Equals(this.rowButtonDelete))
