@@ -187,10 +187,15 @@ namespace GARDEVIK.Tests
 			Device device = Start();
 			LogIn(device);
 			Do(device, "gps 51.9227 4.4777", "tap imgBtnTopLeft", "type tbName Werk", "item listview 0", "item listview 0", "type tbSearch Damrak 1", "item listView 0",
-				"item listview 1", "item listview 1", "type tbSearch Utrecht Centraal", "item listView 0", "tap btnSave");
+				"item listview 1", "item listview 1", "type tbSearch Utrecht", "type tbSearch ");
+			// An emptied search field ends the search: no progress bar, no rows of the earlier text.
+			string screen = device.Run("screen");
+			Assert.Contains("ListView#listView 0 rows", screen);
+			Assert.DoesNotContain("ProgressBar#progressBar", screen);
+			Do(device, "type tbSearch Utrecht Centraal", "item listView 0", "tap btnSave");
 			Assert.Contains("Kies een geldige bestemming.", device.Run("screen"));
 			Do(device, "dialog OK", "item listview 3", "item listview 3", "tap btnSave");
-			string screen = device.Run("screen");
+			screen = device.Run("screen");
 			Assert.Contains("\"Utrecht Centraal, Stationsplein 1, 3511 ED Utrecht\"", screen);
 			Assert.Contains("\"" + Coolsingel + "\"", screen);
 			Assert.Contains("De route is opgeslagen.", screen);
@@ -220,7 +225,15 @@ namespace GARDEVIK.Tests
 			Do(device, "tap btnFavorite@1", "dialog Ja", "back");
 			Assert.Contains("TextView#lblAlternativeName \"Werk\"", device.Run("screen"));
 
+			// A refused delete (here an expired session) shows its error without the wait HUD over it.
+			string session = AppSettings.SessionId;
+			AppSettings.SessionId = "verlopen";
 			Do(device, "item listView 0", "item listView 5", "dialog Ja");
+			screen = device.Run("screen");
+			Assert.Contains("Niet ingelogd of sessie verlopen.", screen);
+			Assert.DoesNotContain("hud \"", screen);
+			AppSettings.SessionId = session;
+			device.Run("dialog \"Opnieuw proberen\"");
 			Assert.Contains("Er zijn nog geen routes ingesteld.", device.Run("screen"));
 			Assert.Contains("\"route\":[]", Service("routes", "{}"));
 		}
@@ -273,6 +286,12 @@ namespace GARDEVIK.Tests
 			Assert.Contains("fragment GARDEVIK.Fragments.CameraViewer", screen);
 			Assert.Contains("TextView#lblDescription \"A2 richting Amsterdam bij Breukelen\"", screen);
 			Assert.Contains("ImageView#imageView image=bitmap", screen);
+
+			// Started again in the same process, the app's new map shows the cameras loaded before.
+			device.Run("menu \"Afsluiten\"");
+			device = Device.Boot(typeof(GARDEVIK.MainApp).Assembly, device.DataDir);
+			device.Run("tab 1");
+			Assert.Contains("map marker \"A2 Li 32,4\"", device.Run("screen"));
 		}
 
 		[Fact]

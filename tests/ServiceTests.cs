@@ -24,7 +24,9 @@ namespace GARDEVIK.Tests
 			Assert.InRange(routes[0].TotalDistanceInMeters, 33000, 38000);
 			Assert.True(routes[1].TotalDistanceInMeters > routes[0].TotalDistanceInMeters);
 			Assert.NotEqual(routes[0].PolylineOverviewEncoded, routes[1].PolylineOverviewEncoded);
-			Assert.Equal(52.1744, routes[0].Legs[0].Steps[0].EndLocation.Latitude, 4);
+			RouteLegStep step = routes[0].Legs[0].Steps[0];
+			Assert.Equal(52.1744, step.EndLocation.Latitude, 4);
+			Assert.Equal(step.StartLocation.Latitude, PolylineDecoder.Decode(step.PolylineEncoded)[0].Latitude, 4);
 
 			Direction direction = Direction.Parse(Utrecht, Amsterdam, null, false, false);
 			Assert.Equal(DirectionStatus.Ok, direction.Status);

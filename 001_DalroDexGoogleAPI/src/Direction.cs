@@ -226,8 +226,8 @@ namespace DalroDex.GoogleAPI
 					// values to 0,0.
 					step.StartLocation = new LocationPoint(jStep["start_location"]["lat"].ToString(), jStep["start_location"]["lng"].ToString());
 					step.EndLocation = new LocationPoint(jStep["end_location"]["lat"].ToString(), jStep["end_location"]["lng"].ToString());
-					step.Travel_Mode = ParseTravelMode(jStep["travel_mode"].ToString());
-					step.PolylineEncoded = jStep["polyline"]["points"].ToString();
+					step.Travel_Mode = ParseTravelMode(jStep["travel_mode"]);
+					step.PolylineEncoded = jStep["polyline"]["points"];
 					steps.Add(step);
 				}
 			}

@@ -202,8 +202,7 @@ namespace GARDEVIK
 		}
 
         /// <summary>
-        /// async void: callers cannot await it and exceptions from the checks are not observed by
-        /// the caller.
+        /// async void: callers cannot await it, so an exception from the checks is logged here.
         /// </summary>
         public static async void RegisterAsync(Context context)
         {
@@ -212,14 +211,21 @@ namespace GARDEVIK
                 return;
             }
 
-            await Task.Factory.StartNew(() =>
+            try
             {
-                // CheckDevice and CheckManifest run before Register so an unsupported device or
-                // bad manifest fails before any registration request.
-                GcmClient.CheckDevice(context);
-                GcmClient.CheckManifest(context);
-                GcmClient.Register(context, GcmBroadcastReceiver.SENDER_IDS);
-            });
+                await Task.Factory.StartNew(() =>
+                {
+                    // CheckDevice and CheckManifest run before Register so an unsupported device or
+                    // bad manifest fails before any registration request.
+                    GcmClient.CheckDevice(context);
+                    GcmClient.CheckManifest(context);
+                    GcmClient.Register(context, GcmBroadcastReceiver.SENDER_IDS);
+                });
+            }
+            catch (Exception ex)
+            {
+                Log.exception(TAG, ex, "RegisterAsync() Exception: {0}", ex.Message);
+            }
         }
     }
 }

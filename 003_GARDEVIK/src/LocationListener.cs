@@ -48,7 +48,7 @@ namespace GARDEVIK
                     return _lastKnownLocation;
                 }
 
-                if (_locManager != null)
+                if (_locManager != null && _bestProvider != null)
                 {
                     // Uses the provider chosen by the last Begin call, so Begin must run before
                     // this returns anything.
@@ -115,13 +115,14 @@ namespace GARDEVIK
         }
 
         /// <summary>
-        /// After Stop, LastKnownLocation returns null unless a value was set, and Begin must create
-        /// a new manager.
+        /// Unregisters updates; after Stop, LastKnownLocation returns null unless a value was set,
+        /// and Begin must create a new manager.
         /// </summary>
         public static void Stop()
         {
             if (_locManager != null)
             {
+                _locManager.RemoveUpdates(_locListener);
                 _locManager.Dispose();
                 _locManager = null;
             }
@@ -150,12 +151,15 @@ namespace GARDEVIK
                 Accuracy = Accuracy.Coarse
             };
 
-            // Passing true limits the choice to enabled providers; the result can be null when
-            // none is enabled.
+            // Passing true limits the choice to enabled providers; the result is null when none is
+            // enabled, and then nothing is requested.
             _bestProvider = _locManager.GetBestProvider(criteriaForLocationService, true);
 
             // Updates at most every 500 ms and only after moving at least 10 metres.
-            _locManager.RequestLocationUpdates(_bestProvider, 500, 10, _locListener);
+            if (_bestProvider != null)
+            {
+                _locManager.RequestLocationUpdates(_bestProvider, 500, 10, _locListener);
+            }
         }
 
         #endregion

@@ -107,17 +107,14 @@ namespace GARDEVIK.Fragments
 		void Search(string searchString)
 		{
 			this.progressBar.Visibility = ViewStates.Visible;
-			// On failure the progress bar stays visible, because it is only hidden on success.
+			// Success or not, the search ends: the progress bar goes and the list shows ResultList.
 			this.geoCoding.SearchAsync(searchString, false).ContinueWith((t) =>
 			{
-				if (t.Result.IsSucceeded)
+				this.Activity.RunOnUiThread(() =>
 				{
-					this.Activity.RunOnUiThread(() =>
-					{
-						this.progressBar.Visibility = ViewStates.Gone;
-						this.listAdapter.NotifyDataSetChanged();
-					});
-				}
+					this.progressBar.Visibility = ViewStates.Gone;
+					this.listAdapter.NotifyDataSetChanged();
+				});
 			});
 		}
 

@@ -69,10 +69,17 @@ namespace GARDEVIK.Fragments
 
 				byte[] data = null;
 
-				using(var client = new HttpClient() ) {
-					var task = client.GetByteArrayAsync(url);
-					task.Wait();
-					data = task.Result;
+				try {
+					using(var client = new HttpClient() ) {
+						var task = client.GetByteArrayAsync(url);
+						task.Wait();
+						data = task.Result;
+					}
+				} catch (System.Exception ex) {
+					// A network error or an error status ends the wait; the image stays empty.
+					log.Exception(ex, "LoadImage() Exception: {0}", ex.Message);
+					Activity.RunOnUiThread(() => progressBar.Visibility = ViewStates.Gone);
+					return;
 				}
 
 				// An empty body or bytes that do not decode to a bitmap leave the spinner showing

@@ -162,7 +162,9 @@ namespace GARDEVIK.Fragments
                     {
                         Alert.Create(context.Activity, null, context.Activity.GetString(Resource.String.mss_no_contact_found_in_phone)).PositiveButton(Resource.String.ok, (a, c) => { context.activityRoutes.PopFragment("address_select"); }).ShowInUIThread();
                     }
-                    // pager the list
+                    // pager the list, into a list of its own: the adapter's list changes only on the
+                    // UI thread
+                    List<Contact> found = new List<Contact>();
                     int page = 0;
                     // Reads the book 15 contacts at a time until an empty page; with 40 contacts,
                     // pages 0 to 2 give 15, 15 and 10, and page 3 stops the loop.
@@ -174,15 +176,16 @@ namespace GARDEVIK.Fragments
                             break;
                         else
                         {
-                            contacts.AddRange(curPage);
+                            found.AddRange(curPage);
                             page++;
                         }
                     }
                     // order the contacts
-                    contacts = Enumerable.ToList(Enumerable.OrderBy(contacts, c => c.LastName));
-                    // The adapter is told of the new list on the UI thread, as list views require.
+                    found = Enumerable.ToList(Enumerable.OrderBy(found, c => c.LastName));
+                    // The adapter takes the new list and is told of it on the UI thread, as list views require.
                     context.Activity.RunOnUiThread(() =>
                     {
+                        contacts = found;
                         NotifyDataSetChanged();
                         Hud.Hide(context.Activity);
                     });

@@ -69,6 +69,8 @@ namespace GARDEVIK.Fragments
 
 			btnSave.Click += (a, args) => {
 				log.Debug("Save button clicked");
+				// The map is set by LoadMapAndData; a tap before that has no point to save.
+				if (map == null) return;
 
 				// The saved point is the map centre, not a tapped position.
 				location.Latitude = map.CameraPosition.Target.Latitude;

@@ -15,8 +15,8 @@ using Newtonsoft.Json.Linq;
 namespace GARDEVIK.Fragments
 {
 	/// <summary>
-	/// Starting fragment of the trip flow; it starts the trip with evaluation on right away, and
-	/// the Yes and No buttons start it again with the chosen setting.
+	/// Starting fragment of the trip flow; the Yes and No buttons start the trip with or without
+	/// evaluation.
 	/// </summary>
 	public class OnRouteWelcome : OnRouteBase
 	{
@@ -65,10 +65,6 @@ namespace GARDEVIK.Fragments
 				OnRoute.EvaluateTrip = true;
 				BeginOnRoute();
 			};
-
-			// Starts immediately with evaluation on, without waiting for a button tap.
-			OnRoute.EvaluateTrip = true;
-			BeginOnRoute();
 		}
 
 		private void BeginOnRoute()

@@ -130,6 +130,14 @@ namespace GARDEVIK.Fragments
                         Toast.MakeText(Activity, "Zoeken is momenteel niet beschikbaar. Probeer het later opnieuw.", ToastLength.Short).Show();
                     });
                 }
+                else
+                {
+                    // Any other status, e.g. an emptied search field, ends the search too.
+                    Activity.RunOnUiThread(() => {
+                        progressBar.Visibility = ViewStates.Gone;
+                        listAdapter.NotifyDataSetChanged();
+                    });
+                }
             });
         }
 

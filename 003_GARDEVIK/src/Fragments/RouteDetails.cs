@@ -110,6 +110,8 @@ namespace GARDEVIK.Fragments
 			{
 				this.Activity.RunOnUiThread(() =>
 				{
+					Hud.Hide(this.Activity);
+
 					if (t.Result.IsSucceeded)
 					{
 						// Passing null pops the fragment stack without a tag.

@@ -286,9 +286,9 @@ namespace GARDEVIK.Fragments {
 						if (DateTime.Now.AddMinutes(-15) > lastAskForHomeWorkDelayAlert) {
 							GARDEVIK.MyData.Route hwRoute = GARDEVIK.MyData.Routes.List.Find((GARDEVIK.MyData.Route r) => { return r.IsHomeWork; });
 							
-							if (hwRoute != null) {
-								// Expects the home-work route to have a favourite traject here;
-								// UpdateHomeWorkAdviser instead checks for null.
+							// A home-work route without trajects has no favourite traject, as in
+							// UpdateHomeWorkAdviser.
+							if (hwRoute != null && hwRoute.GetFavoriteTraject() != null) {
 								double time = hwRoute.GetFavoriteTraject().TravelDelayTime.TotalMinutes;
 								
 								if (time >= AppSettings.UserMaxDelayMinutes) {

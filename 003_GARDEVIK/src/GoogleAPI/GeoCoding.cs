@@ -47,6 +47,7 @@ namespace GARDEVIK.GoogleAPI
 			JObject json = await GetJsonAsync(url);
 			if (json == null)
 			{
+				ResultList = new List<GeoCodingAddress>();
 				return StatusCodes.Unknown;
 			}
 			List<GeoCodingAddress> list = new List<GeoCodingAddress>();

@@ -25,6 +25,7 @@ namespace GARDEVIK.GoogleAPI
 			JObject json = await GeoCoding.GetJsonAsync(String.Format("{0}?query={1}&sensor=false", URL, Uri.EscapeDataString(query ?? String.Empty)));
 			if (json == null)
 			{
+				ResultList = new List<Place>();
 				return new PlacesResult() { Status = StatusCodes.Unknown };
 			}
 			List<Place> list = new List<Place>();

@@ -61,8 +61,8 @@ namespace GARDEVIK.ListItems
 		public void SetPlace(Place place)
 		{
 			this.lblText1.Text = place.Name;
-			// Leaves lblText2's visibility as it is, so a recycled row hidden by SetContact or
-			// SetAddress stays hidden.
+			// Visible again, as a recycled row may have been hidden by SetContact or SetAddress.
+			this.lblText2.Visibility = ViewStates.Visible;
 			this.lblText2.Text = place.GetCleanedFormattedAddress();
 		}
 

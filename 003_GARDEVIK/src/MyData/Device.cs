@@ -113,6 +113,7 @@ namespace GARDEVIK.MyData
                 } // Using request
 
             } catch (Exception ex) {
+				result.ErrorMessage = "Fout: Registratie mislukt";
 				Log.exception (TAG, ex, "Exception: {0}", ex.Message);
 			}
 

@@ -54,7 +54,8 @@ namespace GARDEVIK.MyData
                     // Check if end result is cancelled. Dialog() "No Response on server"
                     if (resultData.IsCancelled)
                     {
-                        result.Success = true;
+                        result.Success = false;
+                        result.ErrorMessage = "No response on server";
                     }
 
                     else if (resultData.StatusCode != System.Net.HttpStatusCode.OK) {

@@ -160,7 +160,7 @@ namespace GARDEVIK.MyData
 				}
 
 				// UTC in ISO 8601 with a literal Z, independent of the device time zone.
-				jsonBody ["tijdstip"] = DateTime.UtcNow.ToString ("yyyy-MM-ddTHH:mm:ssZ");
+				jsonBody ["tijdstip"] = DateTime.UtcNow.ToString ("yyyy-MM-ddTHH:mm:ssZ", System.Globalization.CultureInfo.InvariantCulture);
 
                 if (LocationListener.LastKnownLocation != null) {
                     jsonBody["location"] = LocationListener.LastKnownLocation.ToJson();

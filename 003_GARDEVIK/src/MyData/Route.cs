@@ -283,8 +283,7 @@ namespace GARDEVIK.MyData
             }
             catch (Exception ex)
             {
-                // An exception is logged, but IsSucceeded stays true unless a traject had already
-                // failed.
+                result.IsSucceeded = false;
                 log.Exception(ex, "DeleteFromService() Exception: {0}", ex.Message);
             }
 

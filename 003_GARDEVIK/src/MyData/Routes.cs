@@ -74,6 +74,11 @@ namespace GARDEVIK.MyData
 		static CancellationTokenSource ctsUpdate;
 
 		/// <summary>
+		/// Taken while an update checks and sets IsUpdating.
+		/// </summary>
+		static readonly object updateLock = new object ();
+
+		/// <summary>
 		/// Returns a boolean indicating if the routes list should be updated.
 		/// </summary>
 		/// <returns><c>true</c> if should update; otherwise, <c>false</c>.</returns>
@@ -164,10 +169,11 @@ namespace GARDEVIK.MyData
 				// Create new tasks for (possible) cancelling
 				ctsUpdate = new CancellationTokenSource ();
 
-				// The task reads ctsUpdate when it runs, so a later call that replaces the source
-				// also governs this request.
+				// The task keeps the token of this call, so cancelling it still reaches this
+				// request after a later call has replaced the source.
+				CancellationToken token = ctsUpdate.Token;
 				return Task<RoutesResult>.Factory.StartNew (() => {
-					return UpdateFromService (force, reloadGardevikAlerts);
+					return UpdateFromService (force, reloadGardevikAlerts, token);
 				});
 			}
 			catch (OperationCanceledException)
@@ -186,21 +192,25 @@ namespace GARDEVIK.MyData
 		/// </summary>
 		/// <param name="force">If set to <c>true</c> force.</param>
 		/// <param name="reloadGardevikAlerts">If set to <c>true</c> reload gardevik alerts.</param>
-		private static RoutesResult UpdateFromService (bool force, bool reloadGardevikAlerts)
+		/// <param name="token">Cancels the request.</param>
+		private static RoutesResult UpdateFromService (bool force, bool reloadGardevikAlerts, CancellationToken token)
 		{
 			RoutesResult result = new RoutesResult ();
 
 			try
 			{
-				// A skipped update still reports Success, and still reaches the end of this
-				// method, which resets TimeLastUpdate and IsUpdating.
-				if (! ShouldUpdate (force))
+				// A skipped update still reports Success and returns at once. The check and the
+				// flag are taken under one lock, so two updates cannot both pass.
+				lock (updateLock)
 				{
-					result.Success = true;
-					return result;
-				}
+					if (! ShouldUpdate (force))
+					{
+						result.Success = true;
+						return result;
+					}
 
-				IsUpdating = true;
+					IsUpdating = true;
+				}
 
 				JArray routes = null;
 
@@ -209,7 +219,7 @@ namespace GARDEVIK.MyData
 				// Get service layer object and call the service
 				using (var webservice = new WebService.JsonRequest (HttpMethod.Get, URL_ROUTES))
 				{
-					webservice.SetCancellationToken (ctsUpdate.Token);
+					webservice.SetCancellationToken (token);
 					WebService.JsonRequestResult jsonResult = webservice.Send (20);
 
 					result.Cancelled = jsonResult.IsCancelled;
@@ -304,6 +314,7 @@ namespace GARDEVIK.MyData
 			}
 			catch (Exception ex)
 			{
+				result.Success = false;
 				Log.exception (TAG, ex, "UpdateFromServiceAsync() exception: {0}", ex.Message);
 			}
 				
@@ -311,7 +322,7 @@ namespace GARDEVIK.MyData
 			// 60 second throttle.
 			TimeLastUpdate = DateTime.Now;
 			IsUpdating = false;
-			Loaded = result.Success;
+			Loaded = Loaded || result.Success;
 
 			return result;
 		} // UpdateFromService()
@@ -374,9 +385,10 @@ namespace GARDEVIK.MyData
 			return Task<RoutesResult>.Factory.StartNew (() => {
 
 				// Delete all routes in the list, unsubscribes devices from push notification and removes from DB
+				bool deleted = true;
 				for (int i = Routes.List.Count - 1; i >= 0; i--)
 				{
-					Routes.List [i].Delete ();
+					deleted &= Routes.List [i].Delete ().IsSucceeded;
 				}
 
 				// Delete routes and trajects from DB
@@ -386,7 +398,7 @@ namespace GARDEVIK.MyData
 				AppSettings.ProfileVersion = 0;
 
 				RoutesResult rr = new RoutesResult ();
-				rr.Success = true;
+				rr.Success = deleted;
 
 				return rr;
 			});
@@ -749,8 +761,8 @@ namespace GARDEVIK.MyData
 				}
 				catch (Exception e)
 				{
-					// An exception leaves success unchanged, so the V1 file can still be deleted
-					// after a partial migration.
+					// A partial migration keeps the V1 file, as a failed save does.
+					success = false;
 					Log.exception (TAG, e, "SaveV1RoutesToService() Exception: {0}", e.Message);
 				}
 

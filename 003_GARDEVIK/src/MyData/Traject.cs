@@ -390,14 +390,13 @@ namespace GARDEVIK.MyData
 				}
 
 				JToken waypoints = json.Value<JToken> ("waypoints");
-				// A missing "waypoints" or "cameras" node throws here. The catch then returns a
-				// partly filled Traject rather than null.
-				foreach (JToken w in waypoints) {
+				// A missing "waypoints" or "cameras" node means none, like a missing start or end.
+				foreach (JToken w in waypoints ?? new JArray ()) {
 					res.WayPoints.Add (Location.ParseFromJson (w));
 				}
 
 				JToken cameras = json.Value<JToken>("cameras");
-				foreach (JToken cam in cameras)
+				foreach (JToken cam in cameras ?? new JArray ())
 				{
 					Camera camera = Camera.ParseFromJson(cam);
 					camera.TrajectId = res.Id;

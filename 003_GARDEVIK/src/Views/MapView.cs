@@ -39,6 +39,11 @@ namespace GARDEVIK.Views
         /// otherwise stack duplicate handlers.
         /// </summary>
         private bool didSetMapGeneralSettings;
+        /// <summary>
+        /// The camera markers are added to this activity's map once, also when the static list was
+        /// loaded by an earlier one.
+        /// </summary>
+        private bool didAddCameraMarkers;
 
         /// <summary>
         /// Static: set by another screen before opening the map and cleared in OnPause, so a
@@ -213,10 +218,15 @@ namespace GARDEVIK.Views
 
         private void LoadCameras()
         {
-            // Markers are added only when the list is first loaded; a reload with a cached list
+            // The list is loaded once; a cached list gets its markers on a new map, and a reload
             // adds none.
             if (Cameras.List.Count > 0)
             {
+                if (!didAddCameraMarkers)
+                {
+                    didAddCameraMarkers = true;
+                    Cameras.List.ForEach(AddCameraMarker);
+                }
                 return;
             }
 
@@ -224,6 +234,7 @@ namespace GARDEVIK.Views
             {
                 RunOnUiThread(() =>
                 {
+                    didAddCameraMarkers = true;
                     foreach (var cam in Cameras.List)
                     {
                         AddCameraMarker(cam);
