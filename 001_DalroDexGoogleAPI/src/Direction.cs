@@ -41,9 +41,9 @@ namespace DalroDex.GoogleAPI
 		
 		/// <summary>
 		/// Returns the parsed routes, or an empty list if the status is not Ok or anything throws;
-		/// the status itself is never returned. wayppoints must be non-null, because Count is read.
+		/// the status itself is never returned. waypoints must be non-null, because Count is read.
 		/// </summary>
-		public static List<Route> GetDirections(LocationPoint start, LocationPoint end, List<LocationPoint> wayppoints, bool alternatives)
+		public static List<Route> GetDirections(LocationPoint start, LocationPoint end, List<LocationPoint> waypoints, bool alternatives)
 		{
 			Console.WriteLine("GetDirections BEGIN");
 			DirectionStatus status = DirectionStatus.Unkown_Error;
@@ -54,14 +54,14 @@ namespace DalroDex.GoogleAPI
 			{
 				string strWaypoints = string.Empty;
 				// An empty waypoint list adds no waypoints parameter at all.
-				if(wayppoints.Count > 0)
+				if(waypoints.Count > 0)
 				{
 					strWaypoints = "&waypoints=";
-					foreach (LocationPoint goPoint in wayppoints)
+					foreach (LocationPoint point in waypoints)
 					{
 						// ToString uses the current culture, so a decimal comma is replaced to
 						// keep the URL's lat,lng pairs unambiguous.
-						strWaypoints += string.Format("{0},{1}", goPoint.Latitude.ToString().Replace(',', '.'), goPoint.Longitude.ToString().Replace(',', '.'));
+						strWaypoints += string.Format("{0},{1}", point.Latitude.ToString().Replace(',', '.'), point.Longitude.ToString().Replace(',', '.'));
 						strWaypoints += "|";
 					}
 					// Drops the trailing separator, so "1.5,2.5|3.5,4.5|" becomes
