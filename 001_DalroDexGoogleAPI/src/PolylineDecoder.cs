@@ -34,24 +34,24 @@ namespace DalroDex.GoogleAPI
 		
 		private static int decodePoint(string encoded, int startindex, out int finishindex)
 		{
-			int b = 0x3f;
-			int shift = 5;
+			int charOffset = 0x3f;
+			int bitsPerChunk = 5;
 			int result = 0;
-			int b1;
-			int shift1 = 0;
+			int chunk;
+			int shift = 0;
 			do
 			{
 			      // Each character minus 63 carries 5 data bits. The 0x20 bit means another chunk
 			      // follows. A truncated string runs past the end and throws.
-			      b1 = Convert.ToInt32(encoded[startindex++]) - b;
-			      result |= (b1 & 0x1f) << shift1;
-			      shift1 += shift;
-			 }while (b1 >= 0x20);
+			      chunk = Convert.ToInt32(encoded[startindex++]) - charOffset;
+			      result |= (chunk & 0x1f) << shift;
+			      shift += bitsPerChunk;
+			 }while (chunk >= 0x20);
 		
 			// The low bit holds the sign. For example, 3 decodes to ~1 = -2, and 4 decodes to 2.
-			int dlat = ((result & 1) > 0) ? ~(result >> 1) : (result >> 1);
+			int delta = ((result & 1) > 0) ? ~(result >> 1) : (result >> 1);
 			finishindex = startindex;
-			return dlat;
+			return delta;
 		}
 	}
 }
