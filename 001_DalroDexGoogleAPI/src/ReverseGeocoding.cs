@@ -132,11 +132,11 @@ namespace DalroDex.GoogleAPI
 			
 		}
 		
-		private void ParseResults(JsonObject jArr)
+		private void ParseResults(JsonObject json)
 		{
 			try
 			{
-				foreach (JsonObject jItem in (JsonValue)jArr["results"])
+				foreach (JsonObject jItem in json["results"])
 				{
 					ReverseGeocodingResult result = new ReverseGeocodingResult();
 					result.FormattedAddress = jItem["formatted_address"];
