@@ -85,7 +85,7 @@ namespace GARDEVIK.Fragments
 				{
 					// The adapter rows map one-to-one onto ResultList, so the click position
 					// indexes it directly.
-					GeoCodingAddress selectedResult = (GeoCodingAddress)this.geoCoding.ResultList[e.Position];
+					GeoCodingAddress selectedResult = this.geoCoding.ResultList[e.Position];
 					location.Update(new MyData.Location(selectedResult.Latitude, selectedResult.Longitude, selectedResult.ToStringForDisplay()));
 					activityRoutes.PopFragment("address_select");
 				}

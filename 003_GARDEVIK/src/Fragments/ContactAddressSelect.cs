@@ -78,8 +78,7 @@ namespace GARDEVIK.Fragments
             listView.ItemClick += listAdapter.OnListItemClick;
 
             //Create divider
-            ColorDrawable devivderColorDrawable = new ColorDrawable(Color.Black);
-            listView.Divider = devivderColorDrawable;
+            listView.Divider = new ColorDrawable(Color.Black);
             listView.DividerHeight = 1;
         }
 

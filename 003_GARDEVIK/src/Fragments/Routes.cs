@@ -180,8 +180,8 @@ namespace GARDEVIK.Fragments {
 						// With a maximum of 20 minutes, a 10-minute delay gives progress 40
 						// (yellow) and 20 minutes gives 80 (red); longer delays go past 80. A
 						// maximum of 0 makes this infinite.
-						double remainPerc = (100 - 20) / (double)AppSettings.UserMaxDelayMinutes;
-						progress = (int)System.Math.Round(hwTraject.TravelDelayTime.TotalMinutes * remainPerc);
+						double progressPerDelayMinute = (100 - 20) / (double)AppSettings.UserMaxDelayMinutes;
+						progress = (int)System.Math.Round(hwTraject.TravelDelayTime.TotalMinutes * progressPerDelayMinute);
 						
 						progressBarGreen.Visibility = ViewStates.Gone;
 						progressBarYellow.Visibility = ViewStates.Gone;
@@ -228,13 +228,13 @@ namespace GARDEVIK.Fragments {
 				GARDEVIK.Alert.Create(this.Activity, "Settings upgrade", "Het upgraden van je oude routes is in de vorige versie van de app mogelijk niet helemaal goed gegaan. Wil je het upgraden opnieuw uitvoeren? Let op, je huidige routes en wijzigingen hieraan gaan hierbij verloren.").PositiveButton("Herstellen", (object a, DialogClickEventArgs c) => {
 					// Reload only if the fix was prepared; the forced reload then takes the
 					// upgrade branch.
-					GARDEVIK.MyData.Routes.PrepareV1UpgradeFix().ContinueWith(new Action<System.Threading.Tasks.Task<Boolean>>((t) => {
+					GARDEVIK.MyData.Routes.PrepareV1UpgradeFix().ContinueWith((t) => {
 						if (t.Result) {
 							Activity.RunOnUiThread(() => {
 								this.ReloadRoutes(true);
 							});
 						}
-					}));
+					});
 				}).NegativeButton("Overslaan", (object a, DialogClickEventArgs c) => {
 					// The backup is renamed so RequiresV1BackupRepair does not ask again; the
 					// forced reload then continues normally.
@@ -249,7 +249,7 @@ namespace GARDEVIK.Fragments {
 				// Runs on a worker thread. A null result means the upgrade failed; an empty list
 				// means every route converted; otherwise the list holds the routes to check by
 				// hand.
-				GARDEVIK.MyData.Routes.SaveV1RoutesToService(false, false).ContinueWith(new Action<System.Threading.Tasks.Task<List<GARDEVIK.MyData.Route>>>((u) => {
+				GARDEVIK.MyData.Routes.SaveV1RoutesToService(false, false).ContinueWith((u) => {
 					if (u.Result == null) {
 						GARDEVIK.Alert.Create(this.Activity, "Upgrade mislukt", "Het upgraden is (gedeeltelijk) mislukt. WIl je de upgrade opnieuw starten?").PositiveButton(Resource.String.YesCaption, (object a, DialogClickEventArgs c) => {
 							this.ReloadRoutes(true);
@@ -272,7 +272,7 @@ namespace GARDEVIK.Fragments {
 					
 					// The route update runs after the upgrade step, so converted routes are part
 					// of the fetched list.
-					GARDEVIK.MyData.Routes.UpdateFromServiceAsync(force, true).ContinueWith(new Action<System.Threading.Tasks.Task<GARDEVIK.MyData.RoutesResult>>((t) => {
+					GARDEVIK.MyData.Routes.UpdateFromServiceAsync(force, true).ContinueWith((t) => {
 						GARDEVIK.MyData.RoutesResult result = t.Result;
 
 						RefreshRoutesList();
@@ -289,10 +289,10 @@ namespace GARDEVIK.Fragments {
 							// A home-work route without trajects has no favourite traject, as in
 							// UpdateHomeWorkAdviser.
 							if (hwRoute != null && hwRoute.GetFavoriteTraject() != null) {
-								double time = hwRoute.GetFavoriteTraject().TravelDelayTime.TotalMinutes;
+								double delayMinutes = hwRoute.GetFavoriteTraject().TravelDelayTime.TotalMinutes;
 								
-								if (time >= AppSettings.UserMaxDelayMinutes) {
-									GARDEVIK.Alert.Create(this.Activity, null, string.Format(this.Activity.GetString(GARDEVIK.Resource.String.ThuiswerkResultErstatus), (int)time)).PositiveButton(GARDEVIK.Resource.String.YesCaption, (object a, DialogClickEventArgs c) => {
+								if (delayMinutes >= AppSettings.UserMaxDelayMinutes) {
+									GARDEVIK.Alert.Create(this.Activity, null, string.Format(this.Activity.GetString(GARDEVIK.Resource.String.ThuiswerkResultErstatus), (int)delayMinutes)).PositiveButton(GARDEVIK.Resource.String.YesCaption, (object a, DialogClickEventArgs c) => {
 										this.SubscribeToDelayAlert(hwRoute.GetFavoriteTraject());
 									}).NegativeButton(GARDEVIK.Resource.String.NoCaption, (object a, DialogClickEventArgs c) => {
 										lastAskForHomeWorkDelayAlert = DateTime.Now;
@@ -308,8 +308,8 @@ namespace GARDEVIK.Fragments {
 								this.ReloadRoutes(true);
 							}).NegativeButton(GARDEVIK.Resource.String.AbortCaption).ShowInUIThread();
 						}
-					}));
-				}));
+					});
+				});
 			}
 		}
 

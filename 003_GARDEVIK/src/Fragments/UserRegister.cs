@@ -112,9 +112,7 @@ namespace GARDEVIK.Fragments {
 		private void Register() {
 			GARDEVIK.Hud.ShowPleaseWait(this.Activity);
 			
-			GARDEVIK.MyData.User newUser = this.user;
-			
-			newUser.RegisterAsync().ContinueWith((t) => {
+			this.user.RegisterAsync().ContinueWith((t) => {
 				GARDEVIK.Hud.Hide(this.Activity);
 				
 				if(t.Result.Success) {
