@@ -136,7 +136,7 @@ namespace GARDEVIK.Fragments {
 			}
 		}
 
-		private void SelectContractAddress (){
+		private void SelectContactAddress (){
 			this.activityRoutes.OpenFragment(new ContactAddressSelect(this.location), "contact_address_select");
 		}
 		
@@ -237,7 +237,7 @@ namespace GARDEVIK.Fragments {
 				} else if (e.Position == this.rowSearchPlaces) {
 					this.context.OpenSearchPlaces();
 				} else if (e.Position == this.rowSelectContact) {
-					this.context.SelectContractAddress();
+					this.context.SelectContactAddress();
 				} else if (e.Position == this.rowSelectOnMap) {
 					this.context.SelectOnMap();
 				} else if (e.Position == this.rowCurrentLocation) {

@@ -182,19 +182,19 @@ namespace GARDEVIK.Fragments
                     // Get question row index from last known rowQuestions
                     int headerRowIndex = this.rowQuestions.FindLast(h => position > h);
                     // The matching question index
-                    int answerRow = this.rowQuestions.IndexOf(headerRowIndex);
+                    int questionIndex = this.rowQuestions.IndexOf(headerRowIndex);
                     // Index of the requested answer
                     int answerIndex = position - headerRowIndex - 1;
 
                     // Get the answer
-                    string answer = this.questions[answerRow].AnswerOptions[answerIndex];
+                    string answer = this.questions[questionIndex].AnswerOptions[answerIndex];
 
 
                     // Init answer item
                     EvaluationAnswer item = EvaluationAnswer.Load(this.context.Activity, convertView);
                     // An answer shows as selected when its index equals the question's
                     // SelectedAnswerIndex, so each question has one selected answer at most.
-                    item.Set(answer, this.questions[answerRow].SelectedAnswerIndex.Equals(answerIndex));
+                    item.Set(answer, this.questions[questionIndex].SelectedAnswerIndex.Equals(answerIndex));
                     return item;
                 }
             }
@@ -211,12 +211,12 @@ namespace GARDEVIK.Fragments
                 // Get question row index from last known rowQuestions
                 int headerRowIndex = this.rowQuestions.FindLast(h => e.Position > h);
                 // The matching question index
-                int questionRow = this.rowQuestions.IndexOf(headerRowIndex);
+                int questionIndex = this.rowQuestions.IndexOf(headerRowIndex);
                 // Index of the clicked answer
                 int answerIndex = e.Position - headerRowIndex - 1;
 
                 // Update answer
-                this.questions[questionRow].SelectedAnswerIndex = answerIndex;
+                this.questions[questionIndex].SelectedAnswerIndex = answerIndex;
 
                 // update view
                 this.NotifyDataSetChanged();

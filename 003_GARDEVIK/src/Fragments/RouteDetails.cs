@@ -384,10 +384,10 @@ namespace GARDEVIK.Fragments
 				else
 				{
 
-					// Don't forget position staring at 1
-					int realPosition = position - 1;
+					// Don't forget position starting at 1
+					int trajectIndex = position - 1;
 
-					MyData.Traject traject = route.Trajects[realPosition];
+					MyData.Traject traject = route.Trajects[trajectIndex];
 
 					ListItems.Traject row = ListItems.Traject.Load(this.context.Activity, convertView);
 					row.Set(traject);

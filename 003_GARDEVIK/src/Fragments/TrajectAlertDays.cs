@@ -17,7 +17,7 @@ namespace GARDEVIK.Fragments
 	public class TrajectAlertDays : Base
 	{
 		private const string TAG = "Fragments.TrajectAlertDays";
-		private Log Log;
+		private Log log;
 
 		private Views.Routes activityRoutes;
 
@@ -27,7 +27,7 @@ namespace GARDEVIK.Fragments
 
 		public TrajectAlertDays (MyData.TrajectAlert alert) : base()
 		{
-			Log = new Log (TAG);
+			log = new Log (TAG);
 			this.alert = alert;
 		}
 
@@ -78,7 +78,7 @@ namespace GARDEVIK.Fragments
 
 			private Log log
 			{
-				get { return context.Log; }
+				get { return context.log; }
 			}
 
 			private MyData.TrajectAlert alert
@@ -108,16 +108,13 @@ namespace GARDEVIK.Fragments
 			{
 				ListItems.CheckBox view = ListItems.CheckBox.Load(context.Activity, convertView);
 
-				int buildFlag = (int) MyData.Days.Monday;
-				string buildFlagStr = "monday";
-
-				buildFlag = days[position].Key;
-				buildFlagStr = days[position].Value;
+				int dayFlag = days[position].Key;
+				string dayName = days[position].Value;
 
 
 				// GetIdentifier returns 0 when no string resource of that name exists, which falls
 				// through to the placeholder title.
-				int res = context.Resources.GetIdentifier(string.Format("trajectalert_days_{0}", buildFlagStr), "string", context.Activity.PackageName);
+				int res = context.Resources.GetIdentifier(string.Format("trajectalert_days_{0}", dayName), "string", context.Activity.PackageName);
 				if (res != 0)
 				{
 					view.SetTitle(res);
@@ -130,7 +127,7 @@ namespace GARDEVIK.Fragments
 
 				// HasFlag tests the bits of this one day, so the row shows checked whenever that
 				// day's bits are set, whatever other days are set.
-				view.SetChecked(alert.Days.HasFlag((MyData.Days)buildFlag));
+				view.SetChecked(alert.Days.HasFlag((MyData.Days)dayFlag));
 
 
 
@@ -141,14 +138,14 @@ namespace GARDEVIK.Fragments
 			{
 				// Clearing with AND NOT and setting with OR touch only this day's flag and leave
 				// the other selected days intact.
-				MyData.Days flagToogle = (MyData.Days) (days[e.Position].Key);
-				if (alert.Days.HasFlag(flagToogle))
+				MyData.Days dayFlag = (MyData.Days) (days[e.Position].Key);
+				if (alert.Days.HasFlag(dayFlag))
 				{
-					alert.Days &= ~flagToogle;
+					alert.Days &= ~dayFlag;
 				}
 				else
 				{
-					alert.Days |= flagToogle;
+					alert.Days |= dayFlag;
 				}
 
 				// Redraws the rows so the checkboxes reflect the updated flags.

@@ -239,13 +239,13 @@ namespace GARDEVIK.Fragments {
 					view.SetValue(this.traject.EndPoint.Address);
 					return view;
 				} else if (position < this.rowAddressTo && position > this.rowAddressFrom) {
-					var trajectIdx = position - this.rowAddressFrom - 1;
+					var waypointIdx = position - this.rowAddressFrom - 1;
 					var view = GARDEVIK.ListItems.Action.Load(this.context.Activity, convertView);
 					view.SetTitle(Resource.String.route_navigation_settings_stop_title);
 					// The last stop row has no waypoint yet and stays empty as the "add stop"
 					// entry.
-					if (trajectIdx < this.traject.WayPoints.Count) {
-						view.SetValue(this.traject.WayPoints[trajectIdx].Address);
+					if (waypointIdx < this.traject.WayPoints.Count) {
+						view.SetValue(this.traject.WayPoints[waypointIdx].Address);
 					}
 					return view;
 				}
