@@ -106,7 +106,7 @@ namespace GARDEVIK.MyData
 					// failed or cancelled request therefore never reads as success.
 					result.Cancelled = jsonResult.IsCancelled;
 
-					JToken gardevik = ((JToken)jsonResult.Json).Value<JToken> ("gardevik");
+					JToken gardevik = jsonResult.Json.Value<JToken> ("gardevik");
 					if (gardevik != null) {
 						ParseJsonResponse (gardevik);
 
@@ -178,10 +178,9 @@ namespace GARDEVIK.MyData
 			JObject jsonOutput = new JObject ();
 			jsonOutput ["gardevik"] = jsonBody;
 
-			Formatting format = Formatting.None;
             log.Trace("CreateRequestJson() Generated JSON:\n{0}", jsonOutput.ToString());
 			// The log gets indented JSON; the request body is compact.
-			return jsonOutput.ToString (format);
+			return jsonOutput.ToString (Formatting.None);
 		}
 
 		private void ParseJsonResponse(JToken json)
@@ -263,19 +262,19 @@ namespace GARDEVIK.MyData
 				// Starting at CHECK_INTERVAL makes the first wake-up post an update at once. After
 				// each post the counter is reset to 0 and raised by CHECK_INTERVAL, so every later
 				// wake-up also qualifies, giving one update about every 10 seconds.
-				int updateTimeoutLeft = CHECK_INTERVAL;
+				int msSinceLastUpdate = CHECK_INTERVAL;
 
 				metersTraveled = 0.0;
 
 				//1. Vraag het zo en zoveel tijd/meter netjes een update!
 				while(!ctsUpdating.Token.IsCancellationRequested) {
-                    log.Trace("BeginUpdating() Wait for {0} sec...", 10);
+                    log.Trace("BeginUpdating() Wait for {0} sec...", CHECK_INTERVAL / 1000);
 					// Returns early when the token is cancelled, so StopUpdating ends the loop
 					// without waiting out the full interval.
 					ctsUpdating.Token.WaitHandle.WaitOne(CHECK_INTERVAL);
 
-					if (updateTimeoutLeft >= CHECK_INTERVAL || metersTraveled >= TRAVEL_DIFF_METERS) {
-						if (updateTimeoutLeft >= CHECK_INTERVAL)
+					if (msSinceLastUpdate >= CHECK_INTERVAL || metersTraveled >= TRAVEL_DIFF_METERS) {
+						if (msSinceLastUpdate >= CHECK_INTERVAL)
                             log.Trace("BeginUpdating() Requesting update... (time exeeded)");
 						else if (metersTraveled >= TRAVEL_DIFF_METERS)
                             log.Trace("BeginUpdating() Requesting update... (distance exeeded)");
@@ -289,11 +288,11 @@ namespace GARDEVIK.MyData
 							}
 						}
 
-						updateTimeoutLeft = 0;
+						msSinceLastUpdate = 0;
 						metersTraveled = 0.0;
 					}
 
-					updateTimeoutLeft += CHECK_INTERVAL;
+					msSinceLastUpdate += CHECK_INTERVAL;
 				}
 
 	            IsUpdating = false;
@@ -334,7 +333,7 @@ namespace GARDEVIK.MyData
 					// along the road.
 					ArrivedAtDestination = DistanceToDestinationStraightLine <= ARRIVED_AT_DESTINATION_MARGIN;
 
-					JToken gardevik = ((JToken)jsonResult.Json).Value<JToken> ("gardevik");
+					JToken gardevik = jsonResult.Json.Value<JToken> ("gardevik");
 					if (gardevik != null) {
 						ParseJsonResponse (gardevik);
 
@@ -393,7 +392,7 @@ namespace GARDEVIK.MyData
 					JsonRequestResult jsonResult = request.Send();
 					result.Cancelled = jsonResult.IsCancelled;
 
-					JToken gardevik = ((JToken)jsonResult.Json).Value<JToken> ("gardevik");
+					JToken gardevik = jsonResult.Json.Value<JToken> ("gardevik");
 					if (gardevik != null) {
 						ParseJsonResponse (gardevik);
 
@@ -446,7 +445,7 @@ namespace GARDEVIK.MyData
 					JsonRequestResult jsonResult = request.Send();
 					result.Cancelled = jsonResult.IsCancelled;
 
-					JToken gardevik = ((JToken)jsonResult.Json).Value<JToken> ("gardevik");
+					JToken gardevik = jsonResult.Json.Value<JToken> ("gardevik");
 					if (gardevik != null) {
 						ParseJsonResponse (gardevik);
 

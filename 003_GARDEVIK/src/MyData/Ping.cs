@@ -32,10 +32,9 @@ namespace GARDEVIK.MyData
             // Set before the work starts so overlapping non-forced calls return early; Run always
             // clears it again, also after an exception.
             Ping.IsHandling = true;
-            TaskFactory factory = Task.Factory;
-            // Run blocks on the request for up to 20, so it goes to a pool thread; async void
+            // Run blocks on the request for up to 20 seconds, so it goes to a pool thread; async void
             // means callers can neither await it nor observe its errors.
-            await factory.StartNew(delegate()
+            await Task.Factory.StartNew(delegate()
             {
                 Ping.Run();
             });
@@ -63,10 +62,7 @@ namespace GARDEVIK.MyData
             }
             catch (System.Exception ex)
             {
-                Log.exception("MyData.Ping", ex, "Run() Exception: {0}", new object[]
-                {
-                    ex.Message
-                });
+                Log.exception("MyData.Ping", ex, "Run() Exception: {0}", ex.Message);
             }
             Ping.IsHandling = false;
         }

@@ -143,8 +143,7 @@ namespace GARDEVIK.MyData
 
 		public static Traject Load (string uid)
 		{
-			Traject res = DB.Settings.Find<Traject> (t => t.Uid.Equals (uid));
-			return res;
+			return DB.Settings.Find<Traject> (t => t.Uid.Equals (uid));
 		}
 
 		public static List<Traject> LoadAllForRoute (Route route)
@@ -260,10 +259,9 @@ namespace GARDEVIK.MyData
 		public async Task<TrajectResult> DeleteAsync ()
 		{
 			// Runs the blocking Delete on a worker task so the caller can await it.
-			TrajectResult res = await Task<TrajectResult>.Factory.StartNew (() => {
+			return await Task<TrajectResult>.Factory.StartNew (() => {
 				return this.Delete();
 			});
-			return res;
 		}
 
 		public Task<TrajectResult> SubscribeForDelayAlertAsync()

@@ -318,13 +318,11 @@ namespace GARDEVIK.MyData
                 Uid = Guid.NewGuid().ToString("N");
 
                 // Save new TrajectAlert
-                int n = DB.Settings.Insert(this);
-                return n.Equals(1);
+                return DB.Settings.Insert(this).Equals(1);
             }
 
             // Update TrajectAlert, or write it again after the rows were cleared for a new profile
-            int u = DB.Settings.InsertOrReplace(this);
-            return u.Equals(1);
+            return DB.Settings.InsertOrReplace(this).Equals(1);
         }
     }
 
