@@ -110,8 +110,8 @@ namespace GARDEVIK.MyData
 			// and SendAnswers catches it and reports failure.
 			route ["id"] = traject.Route.Id;
 
-			JObject trajectId = new JObject ();
-			trajectId ["id"] = traject.Id;
+			JObject jTraject = new JObject ();
+			jTraject ["id"] = traject.Id;
 
 			JArray evals = new JArray ();
 			foreach (var qa in Questions)
@@ -126,7 +126,7 @@ namespace GARDEVIK.MyData
 
 			JObject d = new JObject ();
 			d ["route"] = route;
-			d ["traject"] = trajectId;
+			d ["traject"] = jTraject;
 			// Skipping still posts the questions, with type "overslaan" instead of "verstuur".
 			d ["type"] = skipped ? "overslaan" : "verstuur";
 			d ["trip_id"] = TripId;

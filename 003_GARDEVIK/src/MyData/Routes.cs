@@ -340,7 +340,7 @@ namespace GARDEVIK.MyData
 		{
 			try
 			{
-				// Issue a cancel for the search task
+				// Issue a cancel for the update task
 				if (ctsUpdate != null)
 				{
 					ctsUpdate.Cancel ();
@@ -611,33 +611,33 @@ namespace GARDEVIK.MyData
 				AppSettings.ProfileVersion = 0;
 
 				// Retrieve profile of user from service
-				var gt1 = Routes.UpdateFromServiceAsync (true, false);
+				var updateTask = Routes.UpdateFromServiceAsync (true, false);
 				// Blocks this pool thread until the update finishes; a null task from
 				// UpdateFromServiceAsync would throw here.
-				gt1.Wait ();
+				updateTask.Wait ();
 
-				if (! gt1.Result.Success)
+				if (! updateTask.Result.Success)
 				{
 					return null;
 				}
 
 				// Delete local _routes list and remove existing routes and trajects from service.
-				var gt2 = Routes.DeleteAll ();
-				gt2.Wait ();
+				var deleteTask = Routes.DeleteAll ();
+				deleteTask.Wait ();
 
-				if (! gt2.Result.Success)
+				if (! deleteTask.Result.Success)
 				{
 					return null;
 				}
 
-				// Load v1 settings from file (loads DalrodexSDK.Settings.Application.Routes)
+				// Load v1 settings from file (loads DalroDex.Settings.Application.Routes)
 				DalroDex.Settings.Application.Load (folder, useBackupFile);
 
 				bool success = true; // indicates if saving the routes was succesful
 
 				try
 				{
-					// Iterate the Routes in the DalrodexSDK.Settings.Application.Routes
+					// Iterate the Routes in the DalroDex.Settings.Application.Routes
 					// v1 routes are saved as new routes and a trajects with alternative trajects (if any) to the service
 					int v1RouteIndex = -1;
 					foreach (DalroDex.Settings.Route v1Route in DalroDex.Settings.Application.Routes)
@@ -664,8 +664,8 @@ namespace GARDEVIK.MyData
 						newTraject.EncodedPolyline = v1Route.EncodedPolyline;
 
 						// 2. Retrieve trajects waypoints from Google Directions
-						JObject googledirUrl = GetGoogleDirections (newTraject);
-						GetTrajectWayPoints (googledirUrl, ref newTraject);
+						JObject googleDirections = GetGoogleDirections (newTraject);
+						GetTrajectWayPoints (googleDirections, ref newTraject);
 
 						newRoute.Trajects.Add (newTraject);
 
@@ -731,7 +731,7 @@ namespace GARDEVIK.MyData
 							orderIndex++;
 
 							// If the alternative route has no waypoints, determine if it (could be) the "main" traject for the route.
-							GetTrajectWayPoints (googledirUrl, ref altTraject);
+							GetTrajectWayPoints (googleDirections, ref altTraject);
 
 							// An alternative with no recovered waypoints and the same end points
 							// as a main traject without waypoints marks the route for return in
