@@ -20,10 +20,10 @@ namespace GARDEVIK {
 		public Alert(Context context, int theme) : base(context, theme) {}
 
 		public static Alert Create(Context context, int titleResourceId, int messageResourceId) {
-			var alert = default(Alert);
+			Alert alert;
 			// Below Honeycomb the Holo theme constant is not available, so the default dialog
 			// theme is used.
-			if ((int)Android.OS.Build.VERSION.SdkInt < (int)Android.OS.BuildVersionCodes.Honeycomb) {
+			if (Android.OS.Build.VERSION.SdkInt < Android.OS.BuildVersionCodes.Honeycomb) {
 				alert = new Alert(context);
 			} else {
 				alert = new Alert(context, AlertDialog.ThemeHoloLight);
@@ -40,8 +40,8 @@ namespace GARDEVIK {
 		}
 
 		public static Alert Create(Context context, String title, String message) {
-			var alert = default(Alert);
-			if ((int)Android.OS.Build.VERSION.SdkInt < (int)Android.OS.BuildVersionCodes.Honeycomb) {
+			Alert alert;
+			if (Android.OS.Build.VERSION.SdkInt < Android.OS.BuildVersionCodes.Honeycomb) {
 				alert = new Alert(context);
 			} else {
 				alert = new Alert(context, AlertDialog.ThemeHoloLight);

@@ -12,7 +12,7 @@ namespace GARDEVIK
     {
         private const string TAG = "Hud";
 
-        private static Log log = new Log("Hud");
+        private static Log log = new Log(TAG);
 
         public static void Show(Context context, string text=null)
         {
@@ -22,8 +22,8 @@ namespace GARDEVIK
             {
                 if (context != null)
                 {
-                    // A timeout of -1 keeps the HUD up until Hide is called; the black mask blocks
-                    // touches behind it.
+                    // Progress -1 shows no progress and no timeout keeps the HUD up until Hide is
+                    // called; the black mask blocks touches behind it.
                     AndHUD.Shared.Show(context, text, -1, MaskType.Black, null, null, true, null);
                 }
             }
