@@ -25,7 +25,7 @@ namespace GARDEVIK
         /// Static so it survives across service instances; once true, RegisterAsync skips
         /// registering again for the rest of the process.
         /// </summary>
-        private static bool SendPushTokenToBackend;
+        private static bool PushTokenSentToBackend;
 
         public GcmService() : base(GcmBroadcastReceiver.SENDER_IDS) 
 		{
@@ -49,7 +49,7 @@ namespace GARDEVIK
                 // before the flag is set.
                 if (t.Result.Success)
                 {
-                    SendPushTokenToBackend = true;
+                    PushTokenSentToBackend = true;
                 }
 
 				return;
@@ -65,8 +65,7 @@ namespace GARDEVIK
 		{
 			log.Info("OnMessage()");
 
-			// Falls back to 1 when no "id" extra is sent or it fails to parse, so such messages
-			// replace one another.
+			// Falls back to 1 when no "id" extra is sent, so such messages replace one another.
 			int notificationId = 1;
 			string notificationTitle = null;
 			string notificationDesc = null;
@@ -206,7 +205,7 @@ namespace GARDEVIK
         /// </summary>
         public static async void RegisterAsync(Context context)
         {
-            if (SendPushTokenToBackend)
+            if (PushTokenSentToBackend)
             {
                 return;
             }

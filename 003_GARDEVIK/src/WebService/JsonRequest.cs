@@ -59,7 +59,6 @@ namespace GARDEVIK.WebService
         /// During construction of the JsonRequest the url is combined
         /// from the Service base url and the json method url e.g. 'version' => '{BASEURL}/version'
         /// </summary>
-        /// <returns>The request URI.</returns>
         /// <param name="requestUri">Request URI.</param>
         void SetRequestUri(string requestUri)
         {
@@ -131,7 +130,7 @@ namespace GARDEVIK.WebService
         /// <param name="timeoutSeconds">Http connection timeout in seconds</param>
         public async Task<JsonRequestResult> SendAsync(int timeoutSeconds=DEFAULT_TIMEOUT_SECS)
         {
-            var runtimeMsec = DateTime.Now;   // Logging: Start runtime for logging
+            var startTime = DateTime.Now;   // Logging: Start runtime for logging
             var shortRequestUri = this.requestUriShort;
 
             log.Debug("Send([{0}]), BEGIN", shortRequestUri);
@@ -217,7 +216,7 @@ namespace GARDEVIK.WebService
                     log.Exception (ex, "Send([{0}]) Exception: NO EXCEPTION MESSAGE AVAILABLE", shortRequestUri);
             }
 
-            log.Info ("Send([{0}]), END, runtime={1}ms", shortRequestUri, Math.Round((DateTime.Now - runtimeMsec).TotalMilliseconds));
+            log.Info ("Send([{0}]), END, runtime={1}ms", shortRequestUri, Math.Round((DateTime.Now - startTime).TotalMilliseconds));
 
             return jsonRequestResult;
         }//SendAsync()

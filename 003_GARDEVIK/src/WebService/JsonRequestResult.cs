@@ -50,9 +50,9 @@ namespace GARDEVIK.WebService
                 {
                     if (_json == null && !string.IsNullOrWhiteSpace (this.ResponseString))
                     {
-                        var uswatch = DateTime.Now;
+                        var parseStart = DateTime.Now;
                         _json = JObject.Parse (this.ResponseString);
-                        Log.trace ("JsonRequestResult", "JObject Parse: time={0}ms", (DateTime.Now - uswatch).TotalMilliseconds);
+                        Log.trace ("JsonRequestResult", "JObject Parse: time={0}ms", (DateTime.Now - parseStart).TotalMilliseconds);
                     }
                     else if (_json == null)
                         return new JObject (); // Return empty list to prevent reference null object
