@@ -418,7 +418,7 @@ namespace GARDEVIK
 
                     if (adMobView == null)
                     {
-                        adMobView = AdMobHelper.CreateAdView(this, _id);
+                        adMobView = AdMobHelper.CreateAdView(this, AdUnitId);
                         layout.AddView(adMobView);
                     }
 
@@ -442,7 +442,7 @@ namespace GARDEVIK
         /// Id van ad block
         /// </summary>
         /// <returns></returns>
-        private string _id 
+        private string AdUnitId
         {
             get
             {

@@ -87,18 +87,18 @@ namespace GARDEVIK.ListItems
                 }
             }
 
-            MyData.Traject atr = route.GetFastestTraject(route.GetFavoriteTraject());
+            MyData.Traject alternative = route.GetFastestTraject(route.GetFavoriteTraject());
             // Null means there is no alternative to show, so the whole alternative block is hidden
             // rather than left with old text.
-            if (atr == null)
+            if (alternative == null)
             {
                 layoutAlternative.Visibility = ViewStates.Gone;
             }
             else
             {
                 layoutAlternative.Visibility = ViewStates.Visible;
-                lblAlternativeName.Text = atr.Name;
-                lblAlternativeTravelTime.Text = atr.GetTravelTime();
+                lblAlternativeName.Text = alternative.Name;
+                lblAlternativeTravelTime.Text = alternative.GetTravelTime();
 
                 // Same loaded check and colouring rules as the favourite traject above.
                 if (!MyData.Routes.Loaded)
@@ -108,10 +108,10 @@ namespace GARDEVIK.ListItems
                 }
                 else
                 {
-                    if ((int)atr.TravelDelayTime.TotalMinutes > 0)
+                    if ((int)alternative.TravelDelayTime.TotalMinutes > 0)
                     {
                         lblAlternativeTravelTime.SetBackgroundResource(Resource.Drawable.ShapeGeldGabWitBorder);
-                        lblAlternativeDescription.Text = string.Format(Resources.GetString(Resource.String.delay_in_min), (int)atr.TravelDelayTime.TotalMinutes);
+                        lblAlternativeDescription.Text = string.Format(Resources.GetString(Resource.String.delay_in_min), (int)alternative.TravelDelayTime.TotalMinutes);
                     }
                     else
                     {

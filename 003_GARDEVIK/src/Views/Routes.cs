@@ -178,15 +178,14 @@ namespace GARDEVIK.Views
 	    public void PopFragment(string name = null)
 	    {
 	        log.Trace("PopFragment()");
-	        // Flag 1 is POP_BACK_STACK_INCLUSIVE: the named entry is popped too, not only those
-	        // above it.
-	        SupportFragmentManager.PopBackStack(name, 1);
+	        // Inclusive: the named entry is popped too, not only those above it.
+	        SupportFragmentManager.PopBackStack(name, Android.Support.V4.App.FragmentManager.PopBackStackInclusive);
 	    }
 
 	    public void PopFragmentImmediate(string name)
 	    {
 	        log.Trace("PopFragmentImmediate()");
-	        SupportFragmentManager.PopBackStackImmediate(name, 1);
+	        SupportFragmentManager.PopBackStackImmediate(name, Android.Support.V4.App.FragmentManager.PopBackStackInclusive);
 	    }
 
         #endregion Fragment stuff

@@ -9,8 +9,7 @@ using GARDEVIK.MyData;
 namespace GARDEVIK.Views
 {
 	/// <summary>
-	/// The settings tab: region, accepted delay, log out, the ad-free extra (buy and restore), and
-	/// the version and device id.
+	/// The settings tab: region, accepted delay, log out and the ad-free extra (buy and restore).
 	/// </summary>
 	[Activity(Label = "Settings")]
 	public class Settings : Activity

@@ -107,7 +107,7 @@ namespace GARDEVIK.Views
                     log.Info("SDK Version: {0}", Android.OS.Build.VERSION.Release);
                     log.Info("Init() Device: {0} - {1}", Android.OS.Build.Manufacturer, Android.OS.Build.Model);
                     log.Info("Init() App version: {0} ({1})", pi.VersionName, pi.VersionCode);
-                    log.Info("Init() Display: {0} ({1}x{2})", GetDisplayMetrixString(), Resources.DisplayMetrics.WidthPixels, Resources.DisplayMetrics.HeightPixels);
+                    log.Info("Init() Display: {0} ({1}x{2})", GetDisplayMetricsString(), Resources.DisplayMetrics.WidthPixels, Resources.DisplayMetrics.HeightPixels);
 
                     return true;
                 }
@@ -124,7 +124,7 @@ namespace GARDEVIK.Views
             return false;
         }
 
-        private string GetDisplayMetrixString()
+        private string GetDisplayMetricsString()
         {
             switch (Resources.DisplayMetrics.DensityDpi)
             {
