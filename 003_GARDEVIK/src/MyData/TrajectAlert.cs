@@ -199,7 +199,7 @@ namespace GARDEVIK.MyData
                 EndTime = new DateTime(1970, 1, 1, EndTime.Hour, EndTime.Minute, 0);
                
                 // Set flags
-                Days = default(Days);
+                Days = Days.None;
                 // Days starts empty, so a day the reply leaves out or marks false stays off.
                 if (periode.Value<bool>("maandag")) Days |= Days.Monday;
                 if (periode.Value<bool>("dinsdag")) Days |= Days.Tuesday;
